@@ -1,0 +1,9 @@
+namespace Mobile.Util.Common.Validation
+{
+    public enum ValidationMessageType
+    {
+        Error,
+        Warning,
+        Info
+    }
+}

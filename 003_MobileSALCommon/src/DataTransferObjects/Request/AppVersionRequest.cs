@@ -1,0 +1,5 @@
+namespace Mobile.SAL.Common.DataTransferObjects.Request {
+    public class AppVersionRequest {
+        public string AppName { get; set; }
+    }
+}

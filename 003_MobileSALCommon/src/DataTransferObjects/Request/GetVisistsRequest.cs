@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Mobile.SAL.Common.DataTransferObjects.Request
+{
+    public class GetVisistsRequest
+    {
+        public List<int> VisitStatuses { get; set; }
+    }
+}

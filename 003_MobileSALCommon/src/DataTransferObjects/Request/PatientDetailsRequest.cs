@@ -1,0 +1,7 @@
+namespace Mobile.SAL.Common.DataTransferObjects.Request
+{
+    public class PatientDetailsRequest
+    {
+        public string PatientIdEncrypted { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mobile.SAL.Common.DataTransferObjects.Request {
+    public class RemovePatientVisitImageRequest : GenericVisitRequest {
+        public string FileName { get; set; }
+        public string PatientIdEncrypted { get; set; }
+    }
+}

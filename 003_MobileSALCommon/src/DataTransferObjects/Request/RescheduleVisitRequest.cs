@@ -1,0 +1,7 @@
+namespace Mobile.SAL.Common.DataTransferObjects.Request
+{
+    public class RescheduleVisitRequest : GenericVisitRequest
+    {
+        public bool ForceReschedule { get; set; }
+    }
+}

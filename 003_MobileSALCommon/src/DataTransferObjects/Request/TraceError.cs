@@ -1,0 +1,7 @@
+namespace Mobile.SAL.Common.DataTransferObjects.Request
+{
+    public class TraceError
+    {
+        public string Message { get; set; }
+    }
+}
