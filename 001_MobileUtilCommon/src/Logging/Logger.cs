@@ -179,7 +179,8 @@ namespace Mobile.Util.Common.Logging
         /// </summary>
         private void Log(Exception exception, LogLevel level, string message, params object[] paramList)
         {
-
+            var text = paramList != null && paramList.Length > 0 ? string.Format(message, paramList) : message;
+            Console.Error.WriteLine(exception == null ? $"[{level}] {text}" : $"[{level}] {text}{Environment.NewLine}{exception}");
         }
 
         /// <summary>
