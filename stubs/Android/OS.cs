@@ -34,3 +34,17 @@ namespace Android.OS
     {
     }
 }
+
+namespace Android.OS
+{
+    public static class Build
+    {
+        public static string Manufacturer => "unknown";
+        public static string Model => System.Environment.MachineName;
+
+        public static class VERSION
+        {
+            public static string Release => System.Environment.OSVersion.Version.ToString();
+        }
+    }
+}

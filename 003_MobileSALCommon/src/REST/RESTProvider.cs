@@ -20,45 +20,45 @@ namespace Mobile.SAL.Common.REST
         public async Task<string> DeleteAsync(string url, string body, AuthorizationToken authorizationToken,
             string urlEncoding = DEFAULT_JSON_URL_ENCODING)
         {
-            return await ExecuteAsync(Method.DELETE, url, body, authorizationToken, urlEncoding, null);
+            return await ExecuteAsync(Method.Delete, url, body, authorizationToken, urlEncoding, null);
         }
 
         public async Task<string> GetAsync(string url)
         {
-            return await ExecuteAsync(Method.GET, url, null, null, null, null);
+            return await ExecuteAsync(Method.Get, url, null, null, null, null);
         }
 
         public async Task<string> GetAsync(string url, Dictionary<string, string> additionalHeaders)
         {
-            return await ExecuteAsync(Method.GET, url, null, null, null, additionalHeaders);
+            return await ExecuteAsync(Method.Get, url, null, null, null, additionalHeaders);
         }
 
         public async Task<string> GetAsync(string url, AuthorizationToken authorizationToken, Dictionary<string, string> additionalHeaders = null)
         {
-            return await ExecuteAsync(Method.GET, url, null, authorizationToken, null, additionalHeaders);
+            return await ExecuteAsync(Method.Get, url, null, authorizationToken, null, additionalHeaders);
         }
         
         public async Task<string> PostAsync(string url)
         {
-            return await ExecuteAsync(Method.POST, url, null, null, null, null);
+            return await ExecuteAsync(Method.Post, url, null, null, null, null);
         }
 
-        public async Task<string> PostAsync(string url, string body, AuthorizationToken authorizationToken, bool logRequest = true,
+        public async Task<string> PostAsync(string url, string body, AuthorizationToken authorizationToken = null, bool logRequest = true,
             string urlEncoding = DEFAULT_JSON_URL_ENCODING, Dictionary<string, string> additionalHeader = null)
         {
-            return await ExecuteAsync(Method.POST, url, body, authorizationToken, urlEncoding, additionalHeader);
+            return await ExecuteAsync(Method.Post, url, body, authorizationToken, urlEncoding, additionalHeader);
         }
 
-        public async Task<ResponseObject> PostAsyncWithResponseObject(string url, string body, AuthorizationToken authorizationToken, bool logRequest = true,
+        public async Task<ResponseObject> PostAsyncWithResponseObject(string url, string body, AuthorizationToken authorizationToken = null, bool logRequest = true,
             string urlEncoding = DEFAULT_JSON_URL_ENCODING)
         {
-            return await ExecuteAsyncWithResponseObject(Method.POST, url, body, authorizationToken, urlEncoding, null);
+            return await ExecuteAsyncWithResponseObject(Method.Post, url, body, authorizationToken, urlEncoding, null);
         }
 
         public async Task<string> PutAsync(string url, string body, AuthorizationToken authorizationToken, bool logRequest = true,
             string urlEncoding = DEFAULT_JSON_URL_ENCODING)
         {
-            return await ExecuteAsync(Method.PUT, url, body, authorizationToken, urlEncoding, null);
+            return await ExecuteAsync(Method.Put, url, body, authorizationToken, urlEncoding, null);
         }
 
         private async static Task<string> ExecuteAsync(Method method, string url,
@@ -70,9 +70,9 @@ namespace Mobile.SAL.Common.REST
                 var request = new RestRequest { Method = method };
                 if (!string.IsNullOrEmpty(body))
                 {
-                    if (method == Method.POST || method == Method.PUT || method == Method.DELETE)
+                    if (method == Method.Post || method == Method.Put || method == Method.Delete)
                     {
-                        request.AddParameter(new BodyParameter("", body, urlEncoding, DataFormat.Json));
+                        request.AddParameter(new BodyParameter("", body, urlEncoding, DataFormat.None));
                     }
                 }
 
@@ -120,16 +120,16 @@ namespace Mobile.SAL.Common.REST
                 var request = new RestRequest { Method = method };
                 if (!string.IsNullOrEmpty(body))
                 {
-                    if (method == Method.POST || method == Method.PUT || method == Method.DELETE)
+                    if (method == Method.Post || method == Method.Put || method == Method.Delete)
                     {
-                        request.AddParameter(new BodyParameter("", body, urlEncoding, DataFormat.Json));
+                        request.AddParameter(new BodyParameter("", body, urlEncoding, DataFormat.None));
                     }
                 }
 
                 if (!string.IsNullOrWhiteSpace(ServiceConfiguration.BearerAuthToken))
                 {
                     await RefreshTokenService.Instance.RefreshTokenIfNeeded();
-                    request.AddParameter(new HeaderParameter("Authorization", ServiceConfiguration.BearerAuthToken));
+                    request.AddParameter(new HeaderParameter("Authorization", $"Bearer {ServiceConfiguration.BearerAuthToken}"));
                 }
                 else if (authorizationToken != null)
                 {

@@ -49,7 +49,7 @@ namespace Mobile.SAL.Common.ServiceAccess
                 NotificationToken = notifToken,
                 EnterWaitingRoom = enterWaitingRoom,
                 VisitAppVersion = AppInfo.GetAppVersion(),
-                VisitDeviceModel = $"Android: {global::Android.OS.Build.Manufacturer} {global::Android.OS.Build.Model}",
+                VisitDeviceModel = $"Android: {(global::Android.OS.Build.Manufacturer)} {(global::Android.OS.Build.Model)}",
                 VisitDeviceOSVersion = global::Android.OS.Build.VERSION.Release
             });
 
@@ -104,7 +104,7 @@ namespace Mobile.SAL.Common.ServiceAccess
                 NotificationToken = notifToken,
                 VideoPlatformVersion = videoPlatformVersion,
                 VisitAppVersion = AppInfo.GetAppVersion(),
-                VisitDeviceModel = $"Android: {global::Android.OS.Build.Manufacturer} {global::Android.OS.Build.Model}",
+                VisitDeviceModel = $"Android: {(global::Android.OS.Build.Manufacturer)} {(global::Android.OS.Build.Model)}",
                 VisitDeviceOSVersion = global::Android.OS.Build.VERSION.Release
             });
 

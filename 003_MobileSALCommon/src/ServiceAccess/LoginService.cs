@@ -163,7 +163,7 @@ namespace Mobile.SAL.Common.ServiceAccess
                 }
                 catch (System.Exception ex)
                 {
-                    Logger.Instance.Error("Failed to retrieve Epic authorize URLs from base URL.", ex);
+                    Logger.Instance.Error(ex, "Failed to retrieve Epic authorize URLs from base URL.");
                     discoveryResponse.Successful = false;
                 }
             }

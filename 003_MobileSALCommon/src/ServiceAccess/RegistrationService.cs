@@ -166,7 +166,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 		{
 			userEligibility.AgreeToHipaa = true;
 			userEligibility.AgreeToTermsOfUse = true;
-			userEligibility.DeviceType = $"Android: {global::Android.OS.Build.Manufacturer} {global::Android.OS.Build.Model}";
+			userEligibility.DeviceType = $"Android: {(global::Android.OS.Build.Manufacturer)} {(global::Android.OS.Build.Model)}";
 			userEligibility.OsVersion = global::Android.OS.Build.VERSION.Release;
 			userEligibility.ApplicationVersion = appVersion;
 			var addRequestUrl = ServiceConfiguration.RegistrationAddUser;

@@ -1,6 +1,8 @@
-namespace Mobile.SAL.Common.DataTransferObjects.Request
+// The signed-in user as the login response's UserInfo carries it (UserIdEncrypted marks a good login).
+// Moved here from the SAL's Request DTOs, where it was an unused internal copy.
+namespace Mobile.DOL.Common
 {
-    class UserInfo
+    public class UserInfo
     {
         public string OrganizationLogoPath { get; set; }
 

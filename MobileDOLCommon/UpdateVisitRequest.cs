@@ -1,9 +1,11 @@
+// A visit request as read from and posted back to v3/visitrequests/{visitId}.
+// Formerly the SAL's unused Request/UpdateVisitRequestRequest, joined with the DOL type the services use.
 using Newtonsoft.Json;
 using System;
 
-namespace Mobile.SAL.Common.DataTransferObjects.Request
+namespace Mobile.DOL.Common
 {
-    public class UpdateVisitRequestRequest
+    public class UpdateVisitRequest
     {
         public string AudioMethod { get; set; }
         public string CommunicationMethod { get; set; }
