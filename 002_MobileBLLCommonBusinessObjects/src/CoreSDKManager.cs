@@ -413,7 +413,7 @@ namespace Mobile.BLL.Common.BusinessObjects
                     #region LogContext
                     Dictionary<string, string> errorValues = new Dictionary<string, string>();
                     errorValues.Add("Method", "StartVideoConsult");
-                    LogSDKError("Failed to start core mobile sdk video consult", "error", errorValues, null);
+                    LogSDKError("Failed to start core mobile sdk video consult", "error", errorValues, ex);
                     #endregion
                 }
                 catch (Exception logEx)
@@ -444,7 +444,7 @@ namespace Mobile.BLL.Common.BusinessObjects
                     Dictionary<string, string> errorValues = new Dictionary<string, string>();
                     errorValues.Add("Method", "StartVideoConsult");
                     errorValues.Add("ConsultId", consultId.ToString());
-                    LogSDKError("Failed to start core mobile sdk video consult", "error", errorValues, null);
+                    LogSDKError("Failed to start core mobile sdk video consult", "error", errorValues, ex);
                     #endregion
                 }
                 catch (Exception logEx)

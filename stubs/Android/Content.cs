@@ -30,6 +30,12 @@ namespace Android.Content
         {
             return Resources.GetString(resId);
         }
+
+        // The libraries ship no color resources, so every id is unknown, as Android reports it.
+        public int GetColor(int id)
+        {
+            throw new Android.Content.Res.Resources.NotFoundException("Color resource ID #0x" + id.ToString("x"));
+        }
     }
 }
 

@@ -1,0 +1,184 @@
+using System;
+using System.Threading.Tasks;
+using Android.App;
+using Mobile.BLL.Common.BusinessObjects;
+using Mobile.DOL.Common;
+using Xunit;
+using PatientRegistration = Mobile.BLL.Common.BusinessObjects.PatientRegistration;
+
+namespace Mobile.Tests
+{
+    [Collection("device")]
+    public class BllTests
+    {
+        private static readonly TimeSpan CallbackWait = TimeSpan.FromSeconds(10);
+
+        [Fact]
+        public void ValidationAnswersNullForGoodValueAndLocalizedTextForBadOne()
+        {
+            var registration = PatientRegistration.Instance;
+            registration._registeringMyself = false;
+
+            Assert.Null(registration.ValidateFirstName("Ann"));
+            Assert.Equal("Please enter a first name.", registration.ValidateFirstName(""));
+            Assert.Null(registration.ValidateLastName("Lee"));
+            Assert.Equal("Please enter a last name.", registration.ValidateLastName(null));
+            Assert.Null(registration.ValidateDOB(DateTime.Today.AddYears(-30).ToShortDateString(), 18));
+            Assert.Equal("Please enter a date of birth.", registration.ValidateDOB("", 18));
+            Assert.Null(registration.ValidateEmail("ann.lee@example.com"));
+            Assert.Null(registration.ValidateEmail(""));
+            Assert.Equal("Please enter a valid e-mail address.", registration.ValidateEmail("ann.lee@"));
+            Assert.Null(registration.ValidateAccountCode("ACME"));
+            Assert.Equal("Please enter an account code.", registration.ValidateAccountCode(""));
+            Assert.Null(registration.ValidateSubscriberId("S123"));
+            Assert.Equal("Please enter a member or subscriber ID.", registration.ValidateSubscriberId(""));
+            Assert.Null(registration.ValidateGroupNumber("G9"));
+            Assert.Equal("Please enter a group number.", registration.ValidateGroupNumber(""));
+            Assert.Null(registration.ValidateCareAuthorization(true));
+            Assert.Equal("Please authorize care to continue.", registration.ValidateCareAuthorization(false));
+            Assert.Null(registration.ValidateInsuranceName("Blue Plan"));
+            Assert.Equal("Please enter the name of the insurance.", registration.ValidateInsuranceName(""));
+        }
+
+        [Fact]
+        public void DateOfBirthRuleDependsOnWhoIsRegistered()
+        {
+            var registration = PatientRegistration.Instance;
+            var tenYearsOld = DateTime.Today.AddYears(-10).ToShortDateString();
+            var tomorrow = DateTime.Today.AddDays(1).ToShortDateString();
+            try
+            {
+                registration._registeringMyself = true;
+                Assert.Equal("You must be at least 18 years old to register.", registration.ValidateDOB(tenYearsOld, 18));
+                Assert.Equal("Please enter a valid date.", registration.ValidateDOB("not a date", 18));
+
+                registration._registeringMyself = false;
+                Assert.Null(registration.ValidateDOB(tenYearsOld, 18));
+                Assert.Equal("The date of birth cannot be in the future.", registration.ValidateDOB(tomorrow, 18));
+            }
+            finally
+            {
+                registration._registeringMyself = false;
+            }
+        }
+
+        [Fact]
+        public void PatientIsAdultFromEighteenthBirthday()
+        {
+            var registration = PatientRegistration.Instance;
+
+            registration.UpdateDemographicData(new CreateRegistrationDemographics { DateOfBirth = DateTime.Today.AddYears(-18) }, "1");
+            Assert.True(registration.IsAdult());
+            registration.UpdateDemographicData(new CreateRegistrationDemographics { DateOfBirth = DateTime.Today.AddYears(-18).AddDays(1) }, "1");
+            Assert.False(registration.IsAdult());
+            registration.UpdateDemographicData(null, "1");
+            Assert.False(registration.IsAdult());
+        }
+
+        [Fact]
+        public void DynamicLabelMarksOnlyOptionalField()
+        {
+            var registration = PatientRegistration.Instance;
+
+            Assert.Equal("Middle name (optional)", registration.GetDynamicLabel(new RegistrationConfigurableField { Label = "Middle name", IsRequired = false }, "(optional)"));
+            Assert.Equal("Middle name", registration.GetDynamicLabel(new RegistrationConfigurableField { Label = "Middle name", IsRequired = true }, "(optional)"));
+        }
+
+        [Fact]
+        public void SdkSignInNeedsTokenAndLogoutEndsSession()
+        {
+            var sdk = CoreSDKManager.Instance;
+            var context = Application.Context;
+            sdk.Init(context, "sdk.example.com");
+
+            Assert.False(Call(done => sdk.LoginWithToken(context, "", done)).Success);
+            Assert.True(Call(done => sdk.LoginWithToken(context, Guid.NewGuid().ToString(), done)).Success);
+            Assert.True(Call(done => sdk.RequestConsult(context, done)).Success);
+            sdk.Logout(context);
+            Assert.False(Call(done => sdk.RequestConsult(context, done)).Success);
+        }
+
+        [Fact]
+        public void ConsultCountsReflectWhatWasRequestedViewedAndStarted()
+        {
+            var sdk = SignedInSdk();
+            var context = Application.Context;
+
+            Refresh(sdk);
+            Assert.Equal(1, sdk.UnviewedMessageCount());
+            Assert.Equal(0, sdk.RequestedMessageCount());
+
+            Assert.True(Call(done => sdk.RequestConsult(context, done)).Success);
+            Assert.True(Call(done => sdk.MessageCenter(context, done)).Success);
+            Refresh(sdk);
+            Assert.Equal(0, sdk.UnviewedMessageCount());
+            Assert.Equal(1, sdk.RequestedMessageCount());
+            Assert.Equal(0, sdk.LockedMessageCount());
+            var requested = sdk.GetRequestedConsult(0);
+            Assert.Equal("Requested", requested.Status);
+
+            Assert.True(Call(done => sdk.StartVideoConsult(requested.ConsultId, context, done)).Success);
+            Refresh(sdk);
+            Assert.Equal(0, sdk.RequestedMessageCount());
+            Assert.Equal(1, sdk.LockedMessageCount());
+            Assert.Equal(requested.ConsultId, sdk.GetLockedConsult(0).ConsultId);
+            Assert.NotNull(sdk.GetLockedConsult(0).Provider);
+        }
+
+        [Fact]
+        public void VideoConsultStartsOnDemandOrForRequestedConsult()
+        {
+            var sdk = SignedInSdk();
+            var context = Application.Context;
+
+            Assert.True(Call(done => sdk.StartVideoConsult(context, done)).Success);
+            Refresh(sdk);
+            Assert.Equal(1, sdk.LockedMessageCount());
+            Assert.True(sdk.GetLockedConsult(0).IsVideoConsult);
+
+            Assert.False(Call(done => sdk.StartVideoConsult(sdk.GetLockedConsult(0).ConsultId + 1000, context, done)).Success);
+        }
+
+        [Fact]
+        public void SdkTaskRunsUntilCompletedOrCancelled()
+        {
+            var before = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            var task = new TDTask("upload");
+            Assert.Equal("upload", task.Name);
+            Assert.True(task.IsExecuting);
+            Assert.InRange(task.StartTime, before, DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            task.SetError(507, "storage full");
+            task.Complete();
+            Assert.False(task.IsExecuting);
+            Assert.False(task.IsCancelled);
+            Assert.True(task.EndTime >= task.StartTime);
+
+            var cancelled = new TDTask("download");
+            cancelled.Cancel("user left");
+            Assert.True(cancelled.IsCancelled);
+            Assert.False(cancelled.IsExecuting);
+        }
+
+        private static CoreSDKManager SignedInSdk()
+        {
+            var sdk = CoreSDKManager.Instance;
+            Assert.True(Call(done => sdk.LoginWithToken(Application.Context, Guid.NewGuid().ToString(), done)).Success);
+            return sdk;
+        }
+
+        private static void Refresh(CoreSDKManager sdk)
+        {
+            var refreshed = new TaskCompletionSource<bool>();
+            sdk.Refresh(Application.Context, () => refreshed.TrySetResult(true));
+            Assert.True(refreshed.Task.Wait(CallbackWait), "Refresh did not call back.");
+        }
+
+        private static (bool Success, int Code, string Error) Call(Action<Action<bool, int, string>> call)
+        {
+            var result = new TaskCompletionSource<(bool, int, string)>();
+            call((success, code, error) => result.TrySetResult((success, code, error)));
+            Assert.True(result.Task.Wait(CallbackWait), "The SDK did not call back.");
+            return result.Task.Result;
+        }
+    }
+}
