@@ -8,7 +8,7 @@ using PatientRegistration = Mobile.BLL.Common.BusinessObjects.PatientRegistratio
 
 namespace Mobile.Tests
 {
-    [Collection("device")]
+    [Collection("server")]
     public class BllTests
     {
         private static readonly TimeSpan CallbackWait = TimeSpan.FromSeconds(10);
@@ -96,6 +96,17 @@ namespace Mobile.Tests
             Assert.True(Call(done => sdk.RequestConsult(context, done)).Success);
             sdk.Logout(context);
             Assert.False(Call(done => sdk.RequestConsult(context, done)).Success);
+        }
+
+        [Fact]
+        public async Task SdkSignsInWithTheTokenThatCoreServicesAnswer()
+        {
+            Assert.True((await new UserAccount().LogIn(ServerFixture.UserName, ServerFixture.Password, "1.0", false)).Successful);
+            var sdk = CoreSDKManager.Instance;
+            sdk.Logout(Application.Context);
+
+            Assert.True(Call(done => sdk.Login(Application.Context, done)).Success);
+            Assert.True(Call(done => sdk.RequestConsult(Application.Context, done)).Success);
         }
 
         [Fact]
