@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Mobile.BLL.Common.BusinessObjects;
@@ -12,6 +14,12 @@ namespace Mobile.Tests
     public class BllTests
     {
         private static readonly TimeSpan CallbackWait = TimeSpan.FromSeconds(10);
+        private readonly ServerFixture _server;
+
+        public BllTests(ServerFixture server)
+        {
+            _server = server;
+        }
 
         [Fact]
         public void ValidationAnswersNullForGoodValueAndLocalizedTextForBadOne()
@@ -107,6 +115,35 @@ namespace Mobile.Tests
 
             Assert.True(Call(done => sdk.Login(Application.Context, done)).Success);
             Assert.True(Call(done => sdk.RequestConsult(Application.Context, done)).Success);
+        }
+
+        [Fact]
+        public async Task SdkErrorReportReachesTheEventLog()
+        {
+            Assert.True((await new UserAccount().LogIn(ServerFixture.UserName, ServerFixture.Password, "1.0", false)).Successful);
+            var mark = Guid.NewGuid().ToString();
+            try
+            {
+                throw new InvalidOperationException("camera busy " + mark);
+            }
+            catch (Exception ex)
+            {
+                CoreSDKManager.Instance.LogSDKError("Video consult failed", "error", new Dictionary<string, string> { { "Method", "StartVideoConsult" } }, ex);
+            }
+
+            string content = null;
+            for (var wait = 0; content == null && wait < 100; wait++)
+            {
+                await Task.Delay(100);
+                lock (_server.Server.State.Data)
+                {
+                    content = _server.Server.State.Data["events"]["log"]?.Select(e => (string)e["Content"]).FirstOrDefault(c => c != null && c.Contains(mark));
+                }
+            }
+            Assert.NotNull(content);
+            Assert.Contains("[Method, StartVideoConsult]", content);
+            Assert.Contains("[StackTrace, ", content);
+            Assert.Contains(nameof(SdkErrorReportReachesTheEventLog), content);
         }
 
         [Fact]
