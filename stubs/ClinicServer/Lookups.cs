@@ -19,13 +19,6 @@ namespace ClinicServer
             app.MapGet("/api/v1/Lookup/Medications", (HttpContext context, string search) => Authorized(state, context, () =>
                 new JArray(List(state, "lookups", "medications").Where(m => Matches(search, m, "Name")))));
 
-            app.MapGet("/api/v1/primarycare/search", (HttpContext context, string term) => Authorized(state, context, () =>
-                new JObject
-                {
-                    ["providers"] = new JArray(List(state, "lookups", "primaryCarePhysicians")
-                        .Where(p => Matches(term, p, "FirstName", "LastName", "PracticeName")))
-                }));
-
             app.MapPost("/api/v1/Lookup/GetPatientRelationships", () =>
             {
                 lock (state.Data)

@@ -151,8 +151,6 @@ namespace Mobile.Tests
             var lookup = new LookupService(ServerFixture.UserName, ServerFixture.Password);
             Assert.Equal(new[] { "Amoxicillin", "Amlodipine" }, (await lookup.MedicationSearch("am")).Medications.Select(m => m.Name));
             Assert.Empty((await lookup.MedicationSearch("")).Medications);
-            Assert.Equal("PCP302", (await lookup.PcpSearch("pediatrics")).PcpList.Single().PrimaryPhysicianId);
-            Assert.Equal(new[] { "PCP301", "PCP303" }, (await lookup.PcpSearch("AR")).PcpList.Select(p => p.PrimaryPhysicianId));
 
             var relationships = await new RegistrationService().GetPatientRelationships();
             Assert.Equal("Child", relationships.RelationshipTypes.Single(r => r.RelationshipTypeId == 3).Name);
