@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Mobile.BLL.Common.BusinessObjects;
 using Mobile.DOL.Common;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using PatientRegistration = Mobile.BLL.Common.BusinessObjects.PatientRegistration;
 
@@ -90,6 +91,52 @@ namespace Mobile.Tests
 
             Assert.Equal("Middle name (optional)", registration.GetDynamicLabel(new RegistrationConfigurableField { Label = "Middle name", IsRequired = false }, "(optional)"));
             Assert.Equal("Middle name", registration.GetDynamicLabel(new RegistrationConfigurableField { Label = "Middle name", IsRequired = true }, "(optional)"));
+        }
+
+        [Fact]
+        public async Task EligibilityScreenFollowsTheEligibilityTypeAndAccounts()
+        {
+            Assert.True((await new UserAccount().LogIn(ServerFixture.UserName, ServerFixture.Password, "1.0", false)).Successful);
+            var registration = PatientRegistration.Instance;
+            var options = (JObject)_server.Server.State.Data["registration"];
+            var (types, accounts) = (options["eligibilityTypes"], options["accounts"]);
+            var cases = new (string Code, int Accounts, bool SubscriberId, bool Myself, int Age, PatientRegistration.EligibilityScreenOption Expected)[]
+            {
+                ("listed", 2, false, true, 40, PatientRegistration.EligibilityScreenOption.SHOW),
+                ("listed", 1, true, true, 40, PatientRegistration.EligibilityScreenOption.SHOW),
+                ("listed", 1, false, true, 40, PatientRegistration.EligibilityScreenOption.DO_NOT_SHOW),
+                ("listed", 1, false, false, 6, PatientRegistration.EligibilityScreenOption.CARE_AUTHORIZATION_ONLY),
+                ("unlisted", 0, false, true, 40, PatientRegistration.EligibilityScreenOption.SHOW),
+                ("default", 0, false, true, 40, PatientRegistration.EligibilityScreenOption.DO_NOT_SHOW),
+                ("default", 0, false, false, 6, PatientRegistration.EligibilityScreenOption.CARE_AUTHORIZATION_ONLY),
+                ("default", 0, false, false, 30, PatientRegistration.EligibilityScreenOption.DO_NOT_SHOW),
+            };
+            try
+            {
+                foreach (var c in cases)
+                {
+                    lock (_server.Server.State.Data)
+                    {
+                        options["eligibilityTypes"] = new JArray(new JObject { ["Code"] = c.Code });
+                        options["accounts"] = new JArray(Enumerable.Range(0, c.Accounts).Select(i => new JObject
+                        {
+                            ["Id"] = Guid.NewGuid().ToString(), ["Name"] = "Employer " + i, ["IsSubscriberIdRequired"] = c.SubscriberId
+                        }));
+                    }
+                    Assert.True((await registration.GetRegistrationOptions()).Successful);
+                    registration._registeringMyself = c.Myself;
+                    registration.UpdateDemographicData(new CreateRegistrationDemographics { DateOfBirth = DateTime.Today.AddYears(-c.Age) }, "1");
+                    Assert.Equal(c.Expected, registration.ShowEligibilityScreen());
+                }
+            }
+            finally
+            {
+                lock (_server.Server.State.Data)
+                {
+                    (options["eligibilityTypes"], options["accounts"]) = (types, accounts);
+                }
+                registration._registeringMyself = false;
+            }
         }
 
         [Fact]

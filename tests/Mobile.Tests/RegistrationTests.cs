@@ -59,7 +59,7 @@ namespace Mobile.Tests
             try
             {
                 Assert.True((await new UserAccount().LogIn("klee", NewPassword, "1.0", false)).Successful);
-                var registration = new PatientRegistration();
+                var registration = PatientRegistration.Instance;
                 var options = await registration.GetRegistrationOptions();
                 Assert.True(options.Successful);
                 Assert.Equal(new[] { "English", "Spanish", "French" }, options.Languages.Select(l => l.Name));
