@@ -155,13 +155,8 @@ namespace ClinicServer
             app.MapPost("/api/v1/UserAdmin/UpdatePassword", (HttpContext context) =>
             {
                 var update = State.Body(context)["PasswordUpdate"] as JObject ?? new JObject();
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     if ((string)update["OldPassword"] != (string)account["Password"])
                     {
                         return State.Error("pwdupd_old_password_incorrect", "The current password is incorrect.");
@@ -172,25 +167,20 @@ namespace ClinicServer
                     }
                     account["Password"] = update["NewPassword"];
                     return State.Ok(new JObject { ["PasswordWasUpdate"] = true });
-                }
+                });
             });
 
             app.MapGet("/api/v3/patients/verifycoreservices", (HttpContext context) =>
             {
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var hasCoreServices = (bool?)account["HasCoreServices"] == true;
                     return State.Ok(new JObject
                     {
                         ["HasCoreServices"] = hasCoreServices,
                         ["EncryptedRSAString"] = hasCoreServices ? State.NewId("core") : null
                     });
-                }
+                });
             });
         }
 

@@ -28,19 +28,14 @@ namespace ClinicServer
             app.MapPost("/api/v1/Billing/AddPaymentOption", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var refused = CheckCard(body, true) ?? CheckOption(state, body);
                     if (refused != null)
                     {
                         return refused;
                     }
-                    var options = Pharmacies.ListIn(state, "billing", "options");
+                    var options = state.List("billing", "options");
                     var option = new JObject
                     {
                         ["UserPaymentOptionId"] = options.Select(o => (long)o["UserPaymentOptionId"]).DefaultIfEmpty(5000).Max() + 1,
@@ -52,19 +47,14 @@ namespace ClinicServer
                     options.Add(option);
                     Keep(state, account, option, body);
                     return Options(state, account);
-                }
+                });
             });
 
             app.MapPost("/api/v1/Billing/UpdatePaymentOption", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var option = Option(state, account, (long?)body["UserPaymentOptionId"]);
                     if (option == null)
                     {
@@ -78,19 +68,14 @@ namespace ClinicServer
                     option["IsActive"] = (bool?)body["IsActive"] ?? true;
                     Keep(state, account, option, body);
                     return Options(state, account);
-                }
+                });
             });
 
             app.MapPost("/api/v1/Billing/Post", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var visit = Pharmacies.Visit(state, account, (string)body["PatientVisitIdEncrypted"]);
                     if (visit == null)
                     {
@@ -119,19 +104,14 @@ namespace ClinicServer
                             ["Amount"] = amount
                         }
                     });
-                }
+                });
             });
 
             app.MapPost("/api/v1/Billing/AuthorizeVisitPayment", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var visit = Pharmacies.Visit(state, account, (string)body["PatientVisitIdEncrypted"]);
                     if (visit == null)
                     {
@@ -160,7 +140,7 @@ namespace ClinicServer
                             ["Amount"] = amount
                         }
                     });
-                }
+                });
             });
         }
 
@@ -198,7 +178,7 @@ namespace ClinicServer
             {
                 return State.Error("billing_name_required", "Please enter the name on the card.");
             }
-            if (State.Find(Pharmacies.ListIn(state, "billing", "optionTypes"), "PaymentOptionTypeId", (long?)body["PaymentOptionTypeId"]) == null)
+            if (State.Find(state.List("billing", "optionTypes"), "PaymentOptionTypeId", (long?)body["PaymentOptionTypeId"]) == null)
             {
                 return State.Error("billing_payment_type_invalid", "Please choose the type of card.");
             }
@@ -223,7 +203,7 @@ namespace ClinicServer
 
         private static JObject[] Mine(State state, JObject account)
         {
-            return Pharmacies.ListIn(state, "billing", "options").OfType<JObject>().Where(o => (string)o["UserIdEncrypted"] == (string)account["UserIdEncrypted"]).ToArray();
+            return state.List("billing", "options").OfType<JObject>().Where(o => (string)o["UserIdEncrypted"] == (string)account["UserIdEncrypted"]).ToArray();
         }
 
         private static JObject Option(State state, JObject account, long? userPaymentOptionId)
@@ -243,7 +223,7 @@ namespace ClinicServer
             return State.Ok(new JObject
             {
                 ["UserPaymentOptions"] = new JArray(shown),
-                ["PaymentOptionTypes"] = Pharmacies.ListIn(state, "billing", "optionTypes")
+                ["PaymentOptionTypes"] = state.List("billing", "optionTypes")
             });
         }
 
@@ -251,7 +231,7 @@ namespace ClinicServer
         private static string Approve(State state, JObject account, JObject visit, decimal? amount, bool enterWaitingRoom)
         {
             var code = State.NewId("AUTH");
-            Pharmacies.ListIn(state, "billing", "payments").Add(new JObject
+            state.List("billing", "payments").Add(new JObject
             {
                 ["PatientVisitIdEncrypted"] = visit["PatientVisitIdEncrypted"],
                 ["UserIdEncrypted"] = account["UserIdEncrypted"],

@@ -38,15 +38,10 @@ namespace ClinicServer
         private static IResult ByUser(State state, HttpContext context, Func<JObject, string> kindOf)
         {
             var body = State.Body(context);
-            lock (state.Data)
+            return state.ForCaller(context, account =>
             {
-                var account = state.Caller(context);
-                if (account == null)
-                {
-                    return State.Unauthorized();
-                }
                 return Log(state, body, kindOf(body), "UserIdEncrypted", account["UserIdEncrypted"]);
-            }
+            });
         }
 
         private static IResult ByParticipant(State state, HttpContext context, Func<JObject, string> kindOf)
@@ -55,7 +50,7 @@ namespace ClinicServer
             lock (state.Data)
             {
                 var token = (string)body["InvitationToken"];
-                if (string.IsNullOrEmpty(token) || State.Find(Pharmacies.ListIn(state, "visits", "participants"), "InvitationToken", token) == null)
+                if (string.IsNullOrEmpty(token) || State.Find(state.List("visits", "participants"), "InvitationToken", token) == null)
                 {
                     return State.Error("participant_token_invalid", "The invitation is not valid.", StatusCodes.Status401Unauthorized);
                 }
@@ -73,7 +68,7 @@ namespace ClinicServer
             entry["Kind"] = kind;
             entry[by] = who;
             entry["Logged"] = DateTime.UtcNow;
-            Pharmacies.ListIn(state, "events", "log").Add(entry);
+            state.List("events", "log").Add(entry);
             return State.Ok(new JObject());
         }
     }

@@ -23,7 +23,7 @@ namespace ClinicServer
                 bool Has(JToken value) => terms.Contains((string)value, StringComparer.OrdinalIgnoreCase);
                 lock (state.Data)
                 {
-                    var places = Pharmacies.ListIn(state, "places", "list").OfType<JObject>().ToList();
+                    var places = state.List("places", "list").OfType<JObject>().ToList();
                     var place = places.FirstOrDefault(p => Has(p["Zip"])) ?? places.FirstOrDefault(p => Has(p["City"]) && Has(p["State"]));
                     if (place == null)
                     {

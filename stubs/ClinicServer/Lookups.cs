@@ -17,13 +17,13 @@ namespace ClinicServer
         public static void Map(WebApplication app, State state)
         {
             app.MapGet("/api/v1/Lookup/Medications", (HttpContext context, string search) => Authorized(state, context, () =>
-                new JArray(List(state, "lookups", "medications").Where(m => Matches(search, m, "Name")))));
+                new JArray(state.List("lookups", "medications").Where(m => Matches(search, m, "Name")))));
 
             app.MapPost("/api/v1/Lookup/GetPatientRelationships", () =>
             {
                 lock (state.Data)
                 {
-                    return State.Ok(new JObject { ["RelationshipTypes"] = List(state, "lookups", "relationships") });
+                    return State.Ok(new JObject { ["RelationshipTypes"] = state.List("lookups", "relationships") });
                 }
             });
 
@@ -31,16 +31,16 @@ namespace ClinicServer
                 state.List("securityQuestions")));
 
             app.MapGet("/api/v3/patientlanguages", (HttpContext context) => Authorized(state, context, () =>
-                new JObject { ["Languages"] = List(state, "lookups", "languages") }));
+                new JObject { ["Languages"] = state.List("lookups", "languages") }));
 
             app.MapGet("/api/v3/medicalspecialties/ondemand", (HttpContext context) => Authorized(state, context, () =>
             {
-                var offered = List(state, "lookups", "onDemandProviders").Select(p => (string)p["MedicalSpecialty"]).ToList();
-                return new JArray(List(state, "lookups", "medicalSpecialties").Where(s => offered.Contains((string)s["Name"])));
+                var offered = state.List("lookups", "onDemandProviders").Select(p => (string)p["MedicalSpecialty"]).ToList();
+                return new JArray(state.List("lookups", "medicalSpecialties").Where(s => offered.Contains((string)s["Name"])));
             }));
 
             app.MapGet("/api/v3/providers/ondemand/{stateAbbreviation}/{serviceLineId}", (HttpContext context, string stateAbbreviation, string serviceLineId) =>
-                Authorized(state, context, () => new JArray(List(state, "lookups", "onDemandProviders")
+                Authorized(state, context, () => new JArray(state.List("lookups", "onDemandProviders")
                     .Where(p => p["States"].Values<string>().Contains(stateAbbreviation, StringComparer.OrdinalIgnoreCase)
                         && p["ServiceLineIds"].Values<string>().Contains(serviceLineId))
                     .Select(p =>
@@ -56,31 +56,17 @@ namespace ClinicServer
                 var appName = (string)State.Body(context)["AppName"];
                 lock (state.Data)
                 {
-                    var version = State.Find(List(state, "lookups", "appVersions"), "AppName", appName);
+                    var version = State.Find(state.List("lookups", "appVersions"), "AppName", appName);
                     if (version == null)
                     {
                         return State.Error("app_platform_unknown", "No app is published for that platform.");
                     }
                     var answer = (JObject)version.DeepClone();
                     answer.Remove("AppName");
-                    answer["IdentityProviders"] = List(state, "lookups", "identityProviders");
+                    answer["IdentityProviders"] = state.List("lookups", "identityProviders");
                     return State.Ok(answer);
                 }
             });
-        }
-
-        /// <summary>The list under Data[section][name], made empty if absent.</summary>
-        public static JArray List(State state, string section, string name)
-        {
-            if (!(state.Data[section] is JObject part))
-            {
-                state.Data[section] = part = new JObject();
-            }
-            if (!(part[name] is JArray list))
-            {
-                part[name] = list = new JArray();
-            }
-            return list;
         }
 
         private static bool Matches(string term, JToken item, params string[] fields)

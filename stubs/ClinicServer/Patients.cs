@@ -86,7 +86,7 @@ namespace ClinicServer
             app.MapPost("/api/v1/UserAdmin/UpdateEmail", (HttpContext context) =>
             {
                 var email = (string)(State.Body(context)["UpdateEmail"] as JObject)?["EmailAddress"];
-                return ForCaller(state, context, account => SetEmail(state, account, email) ?? State.Ok(new JObject()));
+                return state.ForCaller(context, account => SetEmail(state, account, email) ?? State.Ok(new JObject()));
             });
 
             app.MapPost("/api/v1/PatientDetail/MedicalDetails", (HttpContext context) =>
@@ -173,7 +173,7 @@ namespace ClinicServer
             });
 
             app.MapGet("/api/v3/settings/patient", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(state.Data["profiles"]["settings"])));
+                state.ForCaller(context, account => State.Ok(state.Data["profiles"]["settings"])));
 
             app.MapPost("/api/v3/patients/{p}/lastprofileupdate", (string p, HttpContext context) =>
                 ForPatient(state, context, p, (account, patient) =>
@@ -227,7 +227,7 @@ namespace ClinicServer
             app.MapPost("/api/v1/UserAdmin/UpdateUserSecurityQuestions", (HttpContext context) =>
             {
                 var given = State.Body(context)["UserSecurityQuestions"] as JArray ?? new JArray();
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                 {
                     var kept = new JArray();
                     foreach (var question in given)
@@ -250,7 +250,7 @@ namespace ClinicServer
             });
 
             app.MapGet("/api/v1/UserAdmin/GetUserSecurityQuestions", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(new JArray(((JArray)account["UserSecurityQuestions"] ?? new JArray()).Select(q => new JObject
+                state.ForCaller(context, account => State.Ok(new JArray(((JArray)account["UserSecurityQuestions"] ?? new JArray()).Select(q => new JObject
                 {
                     ["SecurityQuestionId"] = q["SecurityQuestionId"],
                     ["Question"] = State.Find(state.List("securityQuestions"), "SecurityQuestionId", (string)q["SecurityQuestionId"])?["Question"],
@@ -263,14 +263,14 @@ namespace ClinicServer
             app.MapGet("/api/v1/Account/Users", (HttpContext context) =>
             {
                 var id = (string)context.Request.Query["encryptedUserId"];
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                     id != null && id != (string)account["UserIdEncrypted"] && PatientOf(account, id) == null
                         ? NotOnAccount()
                         : State.Ok(DependentsView(state, account["Patients"])));
             });
 
             app.MapGet("/api/v1/Registration/ListedButNotRegisteredDependents", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(DependentsView(state, Listed(state, account)))));
+                state.ForCaller(context, account => State.Ok(DependentsView(state, Listed(state, account)))));
 
             app.MapPost("/api/v1/Registration/AddDependents", (HttpContext context) =>
             {
@@ -279,7 +279,7 @@ namespace ClinicServer
                 {
                     given = JToken.Parse(reader.ReadToEndAsync().Result) as JArray ?? new JArray();
                 }
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                 {
                     var listed = Listed(state, account);
                     if (given.Count == 0 || given.Any(d => State.Find(listed, "ContactId", (string)d["CrmContactId"]) == null))
@@ -314,7 +314,7 @@ namespace ClinicServer
             app.MapPost("/api/v1/Registration/AddDependent", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                 {
                     var born = body["DateOfBirth"]?.Type == JTokenType.Date ? (DateTime)body["DateOfBirth"] : DateTime.MinValue;
                     if (new[] { "FirstName", "LastName", "Gender" }.Any(f => string.IsNullOrWhiteSpace((string)body[f])) || born.Year < 1900 || born > DateTime.Today)
@@ -387,10 +387,10 @@ namespace ClinicServer
             var insurance = state.Data["insurance"];
 
             app.MapGet("/api/v1/insurances", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(new JObject((JObject)insurance["labels"]) { ["insurances"] = insurance["plans"] })));
+                state.ForCaller(context, account => State.Ok(new JObject((JObject)insurance["labels"]) { ["insurances"] = insurance["plans"] })));
 
             app.MapGet("/api/v1/insurances/patientrelationship", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(new JObject { ["relationships"] = insurance["relationships"] })));
+                state.ForCaller(context, account => State.Ok(new JObject { ["relationships"] = insurance["relationships"] })));
 
             app.MapGet("/api/v1/insurances/{p}", (string p, HttpContext context) =>
             {
@@ -438,7 +438,7 @@ namespace ClinicServer
             IResult UseSavedOrNew(string v, HttpContext context)
             {
                 var body = State.Body(context);
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                 {
                     if (string.IsNullOrWhiteSpace(v))
                     {
@@ -471,7 +471,7 @@ namespace ClinicServer
             app.MapPost("/api/v3/visitrequests/{**rest:regex(^/insurance$)}", (HttpContext context) => UseSavedOrNew("", context));
 
             app.MapPost("/api/v1/insurances/sendInsuranceCardToEhr/{id}", (string id, HttpContext context) =>
-                ForCaller(state, context, account =>
+                state.ForCaller(context, account =>
                 {
                     var saved = SavedInsurance(state, account, id);
                     if (saved == null)
@@ -494,7 +494,7 @@ namespace ClinicServer
             app.MapGet("/api/v1/primarycare/search", (HttpContext context) =>
             {
                 var words = ((string)context.Request.Query["term"] ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                 {
                     if (words.Sum(w => w.Length) < 2)
                     {
@@ -550,30 +550,20 @@ namespace ClinicServer
             app.MapPost("/api/v3/stations/tytopairing", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                return ForCaller(state, context, account =>
+                return state.ForCaller(context, account =>
                     State.Find((JArray)profiles["tytoStations"], "StationId", (string)body["StationId"]) == null
                         ? State.Error("tyto_station_unknown", "That station is not known.")
                         : Pairing(body, "station", (string)body["StationId"]));
             });
 
             app.MapGet("/api/v3/stations/tytoterms", (HttpContext context) =>
-                ForCaller(state, context, account => State.Ok(profiles["tytoTerms"])));
-        }
-
-        /// <summary>Answers for the Basic-auth caller, under the state's lock.</summary>
-        private static IResult ForCaller(State state, HttpContext context, Func<JObject, IResult> answer)
-        {
-            lock (state.Data)
-            {
-                var account = state.Caller(context);
-                return account == null ? State.Unauthorized() : answer(account);
-            }
+                state.ForCaller(context, account => State.Ok(profiles["tytoTerms"])));
         }
 
         /// <summary>Answers for the caller and the patient of the caller's account named by patientId; another patient is refused.</summary>
         private static IResult ForPatient(State state, HttpContext context, string patientId, Func<JObject, JObject, IResult> answer)
         {
-            return ForCaller(state, context, account =>
+            return state.ForCaller(context, account =>
             {
                 var patient = PatientOf(account, patientId);
                 return patient == null ? NotOnAccount() : answer(account, patient);

@@ -28,7 +28,7 @@ namespace ClinicServer
                         return State.Unauthorized();
                     }
                     var type = (string)query["type"];
-                    var found = ListIn(state, "pharmacies", "list").OfType<JObject>();
+                    var found = state.List("pharmacies", "list").OfType<JObject>();
                     if (type == "MailOrder" || type == "Retail")
                     {
                         found = found.Where(p => (string)p["Type"] == type);
@@ -68,7 +68,7 @@ namespace ClinicServer
 
             app.MapPost("/api/v1/PatientPharmacy/Add", (HttpContext context) => PatientPharmacies(state, context, (ids, body) =>
             {
-                var pharmacy = State.Find(ListIn(state, "pharmacies", "list"), "PharmacyId", (long?)(body["Pharmacy"] as JObject)?["PharmacyId"]);
+                var pharmacy = State.Find(state.List("pharmacies", "list"), "PharmacyId", (long?)(body["Pharmacy"] as JObject)?["PharmacyId"]);
                 if (pharmacy == null)
                 {
                     return State.Error("pharmacy_not_found", "The pharmacy was not found.");
@@ -104,7 +104,7 @@ namespace ClinicServer
                     {
                         return State.Error("pharmacy_state_required", "Please choose a state.");
                     }
-                    var brief = ListIn(state, "pharmacies", "list").OfType<JObject>().Where(p => Same(p["State"], stateAbbreviation))
+                    var brief = state.List("pharmacies", "list").OfType<JObject>().Where(p => Same(p["State"], stateAbbreviation))
                         .Select(p => new JObject { ["PharmacyId"] = p["PharmacyId"], ["Name"] = p["Name"], ["City"] = p["City"], ["State"] = p["State"] });
                     return State.Ok(new JObject { ["Pharmacies"] = new JArray(brief) });
                 }
@@ -113,49 +113,39 @@ namespace ClinicServer
             app.MapPost("/api/v1/prescriptions", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var visit = Visit(state, account, (string)body["visitId"]);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
                     }
-                    if (State.Find(ListIn(state, "pharmacies", "list"), "NcpdpId", (string)body["ncpdpId"]) == null)
+                    if (State.Find(state.List("pharmacies", "list"), "NcpdpId", (string)body["ncpdpId"]) == null)
                     {
                         return State.Error("pharmacy_not_found", "The pharmacy was not found.");
                     }
                     return Record(state, visit, body["prescriptions"] as JArray, "Submitted", body);
-                }
+                });
             });
 
             app.MapPost("/api/v3/visits/{visitId}/unsubmittedprescriptions", (HttpContext context, string visitId) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var visit = Visit(state, account, visitId);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
                     }
                     // What is passed replaces what the visit had unsubmitted.
-                    foreach (var old in ListIn(state, "pharmacies", "prescriptions").OfType<JObject>()
+                    foreach (var old in state.List("pharmacies", "prescriptions").OfType<JObject>()
                         .Where(p => (string)p["PatientVisitIdEncrypted"] == visitId && (string)p["Status"] == "Unsubmitted").ToList())
                     {
                         old.Remove();
                     }
                     return Record(state, visit, body["prescriptions"] as JArray, "Unsubmitted", body);
-                }
+                });
             });
 
             app.MapDelete("/api/v1/savedprescriptions/{providerErxId}/{savedPrescriptionId}", (HttpContext context, string providerErxId, string savedPrescriptionId) =>
@@ -166,7 +156,7 @@ namespace ClinicServer
                     {
                         return State.Unauthorized();
                     }
-                    var saved = ListIn(state, "pharmacies", "savedPrescriptions").OfType<JObject>()
+                    var saved = state.List("pharmacies", "savedPrescriptions").OfType<JObject>()
                         .FirstOrDefault(s => (string)s["ProviderErxId"] == providerErxId && (string)s["SavedPrescriptionId"] == savedPrescriptionId);
                     if (saved == null)
                     {
@@ -188,17 +178,6 @@ namespace ClinicServer
             return section;
         }
 
-        /// <summary>The array state.Data[section][name], made if missing.</summary>
-        public static JArray ListIn(State state, string section, string name)
-        {
-            var holder = Section(state, section);
-            if (!(holder[name] is JArray list))
-            {
-                holder[name] = list = new JArray();
-            }
-            return list;
-        }
-
         public static bool OwnsPatient(JObject account, string patientIdEncrypted)
         {
             return !string.IsNullOrEmpty(patientIdEncrypted) && State.Find((JArray)account["Patients"] ?? new JArray(), "PatientIdEncrypted", patientIdEncrypted) != null;
@@ -207,20 +186,15 @@ namespace ClinicServer
         /// <summary>The visit (kept by the visits area) of one of the caller's patients, or null.</summary>
         public static JObject Visit(State state, JObject account, string patientVisitIdEncrypted)
         {
-            var visit = string.IsNullOrEmpty(patientVisitIdEncrypted) ? null : State.Find(ListIn(state, "visits", "list"), "PatientVisitIdEncrypted", patientVisitIdEncrypted);
+            var visit = string.IsNullOrEmpty(patientVisitIdEncrypted) ? null : State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", patientVisitIdEncrypted);
             return visit != null && OwnsPatient(account, (string)visit["PatientIdEncrypted"]) ? visit : null;
         }
 
         private static IResult PatientPharmacies(State state, HttpContext context, Func<JArray, JObject, IResult> change)
         {
             var body = State.Body(context);
-            lock (state.Data)
+            return state.ForCaller(context, account =>
             {
-                var account = state.Caller(context);
-                if (account == null)
-                {
-                    return State.Unauthorized();
-                }
                 var patient = (string)body["PatientIdEncrypted"];
                 if (!OwnsPatient(account, patient))
                 {
@@ -240,9 +214,9 @@ namespace ClinicServer
                 {
                     return refused;
                 }
-                var list = ListIn(state, "pharmacies", "list");
+                var list = state.List("pharmacies", "list");
                 return State.Ok(new JObject { ["Pharmacies"] = new JArray(ids.Select(id => State.Find(list, "PharmacyId", (long)id)).Where(p => p != null)) });
-            }
+            });
         }
 
         private static IResult Record(State state, JObject visit, JArray prescriptions, string status, JObject body)
@@ -251,7 +225,7 @@ namespace ClinicServer
             {
                 return State.Error("prescriptions_required", "Please add a prescription.");
             }
-            var recorded = ListIn(state, "pharmacies", "prescriptions");
+            var recorded = state.List("pharmacies", "prescriptions");
             foreach (var prescription in prescriptions)
             {
                 recorded.Add(new JObject

@@ -28,7 +28,7 @@ namespace ClinicServer
                     var settings = Settings(state);
                     return State.Ok(new JObject
                     {
-                        ["PasswordRequirements"] = Lookups.List(state, "registration", "passwordRequirements"),
+                        ["PasswordRequirements"] = state.List("registration", "passwordRequirements"),
                         ["SecurityQuestions"] = state.List("securityQuestions"),
                         ["Settings"] = new JObject { ["MinimumAge"] = settings["MinimumAge"], ["RequiredSecurityQuestionCount"] = settings["RequiredSecurityQuestionCount"] }
                     });
@@ -85,7 +85,7 @@ namespace ClinicServer
                     var answer = new JObject { ["HipaaUrl"] = settings["HipaaUrl"], ["TermsAndConditionsUrl"] = settings["TermsAndConditionsUrl"] };
                     if (contactId != null)
                     {
-                        var contact = State.Find(Lookups.List(state, "registration", "eligibility"), "ContactId", contactId);
+                        var contact = State.Find(state.List("registration", "eligibility"), "ContactId", contactId);
                         if (contact == null)
                         {
                             return State.Error("reg_contact_unknown", "No registration is open for that contact.");
@@ -118,7 +118,7 @@ namespace ClinicServer
                 var person = State.Body(context);
                 lock (state.Data)
                 {
-                    var record = Lookups.List(state, "registration", "eligibility").OfType<JObject>().FirstOrDefault(r =>
+                    var record = state.List("registration", "eligibility").OfType<JObject>().FirstOrDefault(r =>
                         Same(r, person, "FirstName") && Same(r, person, "LastName")
                         && person["DateOfBirth"]?.Type == JTokenType.Date && ((DateTime)r["DateOfBirth"]).Date == ((DateTime)person["DateOfBirth"]).Date
                         && (r["EmployerAccountId"] == null || Same(r, person, "EmployerAccountId"))
@@ -135,7 +135,7 @@ namespace ClinicServer
             {
                 lock (state.Data)
                 {
-                    var invitation = State.Find(Lookups.List(state, "registration", "invitations"), "Token", inviteToken);
+                    var invitation = State.Find(state.List("registration", "invitations"), "Token", inviteToken);
                     if (invitation == null)
                     {
                         return State.Error("reg_invitation_invalid", "The invitation is not valid.");
@@ -161,7 +161,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 lock (state.Data)
                 {
-                    var verified = State.Find(Lookups.List(state, "registration", "verified"), "Token", (string)body["EligibilityVerifiedToken"]);
+                    var verified = State.Find(state.List("registration", "verified"), "Token", (string)body["EligibilityVerifiedToken"]);
                     if (verified == null)
                     {
                         return State.Error("reg_eligibility_not_verified", "Please verify eligibility first.");
@@ -174,7 +174,7 @@ namespace ClinicServer
                     var person = (JObject)verified["EligibilityInformation"].DeepClone();
                     person["DateOfBirth"] ??= body["EligibilityInformation"]?["DateOfBirth"];
                     var account = AddAccount(state, body, person);
-                    State.Find(Lookups.List(state, "registration", "invitations"), "Token", (string)verified["InvitationToken"])?.Remove();
+                    State.Find(state.List("registration", "invitations"), "Token", (string)verified["InvitationToken"])?.Remove();
                     verified.Remove();
                     return State.Ok(Accounts.AccountView(account));
                 }
@@ -190,16 +190,16 @@ namespace ClinicServer
                     }
                     return State.Ok(new JObject
                     {
-                        ["accounts"] = Lookups.List(state, "registration", "accounts"),
+                        ["accounts"] = state.List("registration", "accounts"),
                         ["careAuthorization"] = state.Data["registration"]["careAuthorization"],
-                        ["genders"] = Lookups.List(state, "registration", "genders"),
-                        ["languages"] = new JArray(Lookups.List(state, "lookups", "languages").Select(l =>
+                        ["genders"] = state.List("registration", "genders"),
+                        ["languages"] = new JArray(state.List("lookups", "languages").Select(l =>
                             new JObject { ["Id"] = (string)l["PatientLanguageId"], ["Name"] = l["Name"] })),
-                        ["configurableFields"] = Lookups.List(state, "registration", "configurableFields"),
-                        ["relationships"] = new JArray(Lookups.List(state, "lookups", "relationships").Select(r =>
+                        ["configurableFields"] = state.List("registration", "configurableFields"),
+                        ["relationships"] = new JArray(state.List("lookups", "relationships").Select(r =>
                             new JObject { ["Id"] = (string)r["RelationshipTypeId"], ["Code"] = r["Code"], ["Name"] = r["Name"] })),
                         ["settings"] = new JObject { ["MinimumAge"] = Settings(state)["MinimumAge"] },
-                        ["registration"] = new JObject { ["Types"] = Lookups.List(state, "registration", "eligibilityTypes") }
+                        ["registration"] = new JObject { ["Types"] = state.List("registration", "eligibilityTypes") }
                     });
                 }
             });
@@ -207,16 +207,11 @@ namespace ClinicServer
             app.MapPost("/api/v1/registrations", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var person = body["Demographics"] as JObject ?? new JObject();
                     var eligibility = body["Eligibility"] as JObject ?? new JObject();
-                    var relationship = State.Find(Lookups.List(state, "lookups", "relationships"), "RelationshipTypeId", (string)body["RelationshipId"]);
+                    var relationship = State.Find(state.List("lookups", "relationships"), "RelationshipTypeId", (string)body["RelationshipId"]);
                     if (string.IsNullOrWhiteSpace((string)person["FirstName"]) || string.IsNullOrWhiteSpace((string)person["LastName"]))
                     {
                         return State.Error("reg_name_required", "Please enter a first and last name.");
@@ -229,7 +224,7 @@ namespace ClinicServer
                     {
                         return State.Error("reg_self_exists", "You are already registered as a patient.");
                     }
-                    foreach (var field in Lookups.List(state, "registration", "configurableFields"))
+                    foreach (var field in state.List("registration", "configurableFields"))
                     {
                         var value = (string)(person[(string)field["Property"]] ?? eligibility[(string)field["Property"]]);
                         if (string.IsNullOrEmpty(value) && (bool)field["IsRequired"])
@@ -244,7 +239,7 @@ namespace ClinicServer
                     }
                     if (!string.IsNullOrEmpty((string)eligibility["AccountId"]))
                     {
-                        var employer = State.Find(Lookups.List(state, "registration", "accounts"), "Id", (string)eligibility["AccountId"]);
+                        var employer = State.Find(state.List("registration", "accounts"), "Id", (string)eligibility["AccountId"]);
                         if (employer == null)
                         {
                             return State.Error("reg_account_unknown", "That account is not known.");
@@ -254,11 +249,11 @@ namespace ClinicServer
                             return State.Error("reg_subscriber_id_required", (string)state.Data["registration"]["subscriberIdPrompt"] + " is required.");
                         }
                     }
-                    var language = State.Find(Lookups.List(state, "lookups", "languages"), "PatientLanguageId", (string)person["LanguageId"]);
+                    var language = State.Find(state.List("lookups", "languages"), "PatientLanguageId", (string)person["LanguageId"]);
                     var patient = NewPatient(person, relationship["RelationshipTypeId"], language?["PatientLanguageId"], (bool?)body["CareAuthorizationAccepted"] == true);
                     ((JArray)account["Patients"]).Add(patient);
                     return State.Ok(new JObject { ["patientId"] = patient["PatientIdEncrypted"] });
-                }
+                });
             });
 
             app.MapGet("/api/v1/eligibility/accounts", (HttpContext context) =>
@@ -271,7 +266,7 @@ namespace ClinicServer
                     }
                     return State.Ok(new JObject
                     {
-                        ["accounts"] = new JArray(Lookups.List(state, "registration", "accounts").Select(a =>
+                        ["accounts"] = new JArray(state.List("registration", "accounts").Select(a =>
                             new JObject { ["EmployerAccountId"] = a["Id"], ["Name"] = a["Name"], ["IsSubscriberIdRequired"] = a["IsSubscriberIdRequired"] })),
                         ["subscriberIdPrompt"] = state.Data["registration"]["subscriberIdPrompt"]
                     });
@@ -299,7 +294,7 @@ namespace ClinicServer
                 ["EmailAddress"] = email,
                 ["InvitationToken"] = invitationToken
             };
-            Lookups.List(state, "registration", "verified").Add(verified);
+            state.List("registration", "verified").Add(verified);
             return new JObject { ["EligibilityInformation"] = person, ["EligibilityVerifiedToken"] = verified["Token"], ["EmailAddress"] = email };
         }
 
@@ -311,7 +306,7 @@ namespace ClinicServer
             {
                 return State.Error("acct_username_taken", "That user name is not available.");
             }
-            var missed = Lookups.List(state, "registration", "passwordRequirements").FirstOrDefault(r => !Regex.IsMatch(password ?? "", (string)r["Expression"]));
+            var missed = state.List("registration", "passwordRequirements").FirstOrDefault(r => !Regex.IsMatch(password ?? "", (string)r["Expression"]));
             if (missed != null)
             {
                 return State.Error("acct_password_weak", (string)missed["Message"]);
@@ -326,7 +321,7 @@ namespace ClinicServer
         /// <summary>A new account from the request's credentials, with the person as its own patient.</summary>
         private static JObject AddAccount(State state, JObject credentials, JObject person)
         {
-            var self = State.Find(Lookups.List(state, "lookups", "relationships"), "Code", "SELF");
+            var self = State.Find(state.List("lookups", "relationships"), "Code", "SELF");
             var account = new JObject
             {
                 ["UserIdEncrypted"] = State.NewId("U"),

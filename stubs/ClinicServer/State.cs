@@ -36,6 +36,30 @@ namespace ClinicServer
             return list;
         }
 
+        /// <summary>The list under Data[section][name], made empty if absent.</summary>
+        public JArray List(string section, string name)
+        {
+            if (!(Data[section] is JObject part))
+            {
+                Data[section] = part = new JObject();
+            }
+            if (!(part[name] is JArray list))
+            {
+                part[name] = list = new JArray();
+            }
+            return list;
+        }
+
+        /// <summary>Answers for the caller (see Caller), under the state's lock; no caller is refused.</summary>
+        public IResult ForCaller(HttpContext context, Func<JObject, IResult> answer)
+        {
+            lock (Data)
+            {
+                var account = Caller(context);
+                return account == null ? Unauthorized() : answer(account);
+            }
+        }
+
         public static string NewId(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);

@@ -46,7 +46,7 @@ namespace Mobile.Tests
             var invitation = ClinicServer.State.NewId("I");
             lock (_server.Server.State.Data)
             {
-                ClinicServer.Pharmacies.ListIn(_server.Server.State, "visits", "participants").Add(new JObject { ["InvitationToken"] = invitation });
+                _server.Server.State.List("visits", "participants").Add(new JObject { ["InvitationToken"] = invitation });
             }
             var events = new UnsecureEventService();
 
@@ -73,7 +73,7 @@ namespace Mobile.Tests
         {
             lock (_server.Server.State.Data)
             {
-                return ClinicServer.Pharmacies.ListIn(_server.Server.State, "events", "log").OfType<JObject>().Where(e => e.ToString().Contains(token)).ToArray();
+                return _server.Server.State.List("events", "log").OfType<JObject>().Where(e => e.ToString().Contains(token)).ToArray();
             }
         }
     }

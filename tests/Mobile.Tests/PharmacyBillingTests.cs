@@ -86,7 +86,7 @@ namespace Mobile.Tests
             Assert.Equal("visit_not_found", (await _pharmacies.PrescriptionSubmit("1434021", "erx-pat-5", "erx-prov-77", "erx-token", "V-unknown", pending)).Messages.Single().Code);
             lock (_server.Server.State.Data)
             {
-                var recorded = ClinicServer.Pharmacies.ListIn(_server.Server.State, "pharmacies", "prescriptions").Where(p => (string)p["PatientVisitIdEncrypted"] == visit);
+                var recorded = _server.Server.State.List("pharmacies", "prescriptions").Where(p => (string)p["PatientVisitIdEncrypted"] == visit);
                 Assert.Equal(new[] { "Unsubmitted", "Submitted" }, recorded.Select(p => (string)p["Status"]));
             }
 
@@ -163,7 +163,7 @@ namespace Mobile.Tests
             var id = ClinicServer.State.NewId("V");
             lock (_server.Server.State.Data)
             {
-                ClinicServer.Pharmacies.ListIn(_server.Server.State, "visits", "list").Add(new JObject
+                _server.Server.State.List("visits", "list").Add(new JObject
                 {
                     ["PatientVisitIdEncrypted"] = id, ["PatientIdEncrypted"] = Jane, ["Status"] = "Started", ["Copay"] = 25m
                 });
@@ -175,7 +175,7 @@ namespace Mobile.Tests
         {
             lock (_server.Server.State.Data)
             {
-                return (string)ClinicServer.State.Find(ClinicServer.Pharmacies.ListIn(_server.Server.State, "visits", "list"), "PatientVisitIdEncrypted", visitId)["Status"];
+                return (string)ClinicServer.State.Find(_server.Server.State.List("visits", "list"), "PatientVisitIdEncrypted", visitId)["Status"];
             }
         }
     }
