@@ -33,6 +33,34 @@ namespace Mobile.DOL.Common
         public DateTime? StartDate { get; set; }
 
         public decimal? Copay { get; set; }
+
+        public string Status { get; set; }
+
+        public string ProviderIdEncrypted { get; set; }
+
+        public string CouponCode { get; set; }
+
+        public string CallBackPhoneNumber { get; set; }
+
+        public long? PharmacyId { get; set; }
+
+        public int VisitHeight { get; set; }
+
+        public int VisitWeight { get; set; }
+
+        public DateTime? LastDoctorVisitDate { get; set; }
+
+        public bool IsVideoCapable { get; set; }
+
+        public bool IsMicrophoneCapable { get; set; }
+
+        public bool IsSpeakerCapable { get; set; }
+
+        public string VideoPlatformVersion { get; set; }
+
+        public DateTime? VideoStartedDate { get; set; }
+
+        public bool SurveyIssued { get; set; }
     }
 
     public class Doctor
