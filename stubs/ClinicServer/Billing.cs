@@ -76,7 +76,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 return state.ForCaller(context, account =>
                 {
-                    var visit = Pharmacies.Visit(state, account, (string)body["PatientVisitIdEncrypted"]);
+                    var visit = Visits.FindVisit(state, account, (string)body["PatientVisitIdEncrypted"]);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
@@ -92,18 +92,16 @@ namespace ClinicServer
                         return refused ?? Declined();
                     }
                     var amount = (decimal?)body["Amount"];
-                    Approve(state, account, visit, amount, (bool?)body["EnterWaitingRoom"] == true);
-                    return State.Ok(new JObject
+                    var (answer, _) = Approve(state, account, visit, amount, applePay ? "Apple Pay" : "Card", (bool?)body["EnterWaitingRoom"] == true);
+                    answer["Billing"] = new JObject
                     {
-                        ["Billing"] = new JObject
-                        {
-                            ["PatientVisitIdEncrypted"] = visit["PatientVisitIdEncrypted"],
-                            ["FirstName"] = body["FirstName"],
-                            ["LastName"] = body["LastName"],
-                            ["CardNumber"] = applePay ? null : Mask((string)body["CardNumber"]),
-                            ["Amount"] = amount
-                        }
-                    });
+                        ["PatientVisitIdEncrypted"] = visit["PatientVisitIdEncrypted"],
+                        ["FirstName"] = body["FirstName"],
+                        ["LastName"] = body["LastName"],
+                        ["CardNumber"] = applePay ? null : Mask((string)body["CardNumber"]),
+                        ["Amount"] = amount
+                    };
+                    return State.Ok(answer);
                 });
             });
 
@@ -112,7 +110,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 return state.ForCaller(context, account =>
                 {
-                    var visit = Pharmacies.Visit(state, account, (string)body["PatientVisitIdEncrypted"]);
+                    var visit = Visits.FindVisit(state, account, (string)body["PatientVisitIdEncrypted"]);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
@@ -131,15 +129,14 @@ namespace ClinicServer
                         return Declined();
                     }
                     var amount = (decimal?)body["Amount"];
-                    return State.Ok(new JObject
+                    var (answer, code) = Approve(state, account, visit, amount, (string)option["CardNumber"], (bool?)body["EnterWaitingRoom"] == true);
+                    answer["PaymentAuthorization"] = new JObject
                     {
-                        ["PaymentAuthorization"] = new JObject
-                        {
-                            ["IsAuthorized"] = true,
-                            ["AuthorizationCode"] = Approve(state, account, visit, amount, (bool?)body["EnterWaitingRoom"] == true),
-                            ["Amount"] = amount
-                        }
-                    });
+                        ["IsAuthorized"] = true,
+                        ["AuthorizationCode"] = code,
+                        ["Amount"] = amount
+                    };
+                    return State.Ok(answer);
                 });
             });
         }
@@ -227,8 +224,11 @@ namespace ClinicServer
             });
         }
 
-        /// <summary>Records an approved payment of the visit, moves it into the waiting room when asked, and gives the authorization code.</summary>
-        private static string Approve(State state, JObject account, JObject visit, decimal? amount, bool enterWaitingRoom)
+        /// <summary>
+        /// Records an approved payment of the visit and gives its authorization code; moves the visit into
+        /// the waiting room when asked, the answer then carrying its doctor and video provider.
+        /// </summary>
+        private static (JObject Answer, string Code) Approve(State state, JObject account, JObject visit, decimal? amount, string method, bool enterWaitingRoom)
         {
             var code = State.NewId("AUTH");
             state.List("billing", "payments").Add(new JObject
@@ -238,11 +238,8 @@ namespace ClinicServer
                 ["Amount"] = amount,
                 ["AuthorizationCode"] = code
             });
-            if (enterWaitingRoom)
-            {
-                visit["Status"] = "WaitingRoom";
-            }
-            return code;
+            Visits.RecordPayment(visit, amount ?? 0, method);
+            return (enterWaitingRoom ? Visits.EnterWaitingRoom(state, visit) : new JObject(), code);
         }
 
         private static string Mask(string number)

@@ -264,7 +264,7 @@ namespace ClinicServer
             {
                 var id = (string)context.Request.Query["encryptedUserId"];
                 return state.ForCaller(context, account =>
-                    id != null && id != (string)account["UserIdEncrypted"] && PatientOf(account, id) == null
+                    id != null && id != (string)account["UserIdEncrypted"] && State.PatientOf(account, id) == null
                         ? NotOnAccount()
                         : State.Ok(DependentsView(state, account["Patients"])));
             });
@@ -565,14 +565,9 @@ namespace ClinicServer
         {
             return state.ForCaller(context, account =>
             {
-                var patient = PatientOf(account, patientId);
+                var patient = State.PatientOf(account, patientId);
                 return patient == null ? NotOnAccount() : answer(account, patient);
             });
-        }
-
-        private static JObject PatientOf(JObject account, string patientId)
-        {
-            return State.Find((JArray)account["Patients"], "PatientIdEncrypted", patientId);
         }
 
         private static IResult NotOnAccount()

@@ -115,7 +115,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 return state.ForCaller(context, account =>
                 {
-                    var visit = Visit(state, account, (string)body["visitId"]);
+                    var visit = Visits.FindVisit(state, account, (string)body["visitId"]);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
@@ -133,7 +133,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 return state.ForCaller(context, account =>
                 {
-                    var visit = Visit(state, account, visitId);
+                    var visit = Visits.FindVisit(state, account, visitId);
                     if (visit == null)
                     {
                         return State.Error("visit_not_found", "The visit was not found.");
@@ -178,25 +178,13 @@ namespace ClinicServer
             return section;
         }
 
-        public static bool OwnsPatient(JObject account, string patientIdEncrypted)
-        {
-            return !string.IsNullOrEmpty(patientIdEncrypted) && State.Find((JArray)account["Patients"] ?? new JArray(), "PatientIdEncrypted", patientIdEncrypted) != null;
-        }
-
-        /// <summary>The visit (kept by the visits area) of one of the caller's patients, or null.</summary>
-        public static JObject Visit(State state, JObject account, string patientVisitIdEncrypted)
-        {
-            var visit = string.IsNullOrEmpty(patientVisitIdEncrypted) ? null : State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", patientVisitIdEncrypted);
-            return visit != null && OwnsPatient(account, (string)visit["PatientIdEncrypted"]) ? visit : null;
-        }
-
         private static IResult PatientPharmacies(State state, HttpContext context, Func<JArray, JObject, IResult> change)
         {
             var body = State.Body(context);
             return state.ForCaller(context, account =>
             {
                 var patient = (string)body["PatientIdEncrypted"];
-                if (!OwnsPatient(account, patient))
+                if (State.PatientOf(account, patient) == null)
                 {
                     return State.Error("patient_not_found", "The patient was not found.");
                 }

@@ -60,6 +60,12 @@ namespace ClinicServer
             }
         }
 
+        /// <summary>The patient of the account with that id, or null.</summary>
+        public static JObject PatientOf(JObject account, string patientIdEncrypted)
+        {
+            return string.IsNullOrEmpty(patientIdEncrypted) ? null : Find((JArray)account["Patients"], "PatientIdEncrypted", patientIdEncrypted);
+        }
+
         public static string NewId(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 12);

@@ -40,7 +40,7 @@ namespace ClinicServer
         public static void Map(WebApplication app, State state)
         {
             // The seeded scheduled visits start some minutes after the server does.
-            foreach (var visit in List(state, "list").OfType<JObject>().Where(v => v["StartsInMinutes"] != null))
+            foreach (var visit in state.List("visits", "list").OfType<JObject>().Where(v => v["StartsInMinutes"] != null))
             {
                 visit["ScheduledStart"] = DateTime.UtcNow.AddMinutes((int)visit["StartsInMinutes"]);
                 visit["ScheduledEnd"] = ((DateTime)visit["ScheduledStart"]).AddMinutes((int)visit["DurationMinutes"]);
@@ -50,13 +50,8 @@ namespace ClinicServer
             app.MapGet(PV + "Initiate", (HttpContext context) =>
             {
                 var visitId = (string)context.Request.Query["patientVisitIdEncrypted"];
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
                     var answer = (JObject)Seed(state)["consent"].DeepClone();
                     answer["Patients"] = account["Patients"].DeepClone();
                     answer["VisitReasons"] = Seed(state)["visitReasons"].DeepClone();
@@ -75,20 +70,15 @@ namespace ClinicServer
                         value.Value = new string(((string)value).Where(c => c != '\\' && c != '"' && c >= ' ').ToArray());
                     }
                     return State.Ok(answer);
-                }
+                });
             });
 
             app.MapPost(PV + "Start", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
-                    if (OwnPatient(account, (string)body["PatientIdEncrypted"]) == null)
+                    if (State.PatientOf(account, (string)body["PatientIdEncrypted"]) == null)
                     {
                         return UnknownPatient();
                     }
@@ -101,7 +91,7 @@ namespace ClinicServer
                         return State.Error("visit_reason_required", "Please give the reason for the visit.");
                     }
                     var doctor = string.IsNullOrEmpty((string)body["DoctorIdEncrypted"]) ? OnCall(state, body["VisitStateId"])
-                        : State.Find(List(state, "doctors"), "DoctorIdEncrypted", (string)body["DoctorIdEncrypted"]);
+                        : State.Find(state.List("visits", "doctors"), "DoctorIdEncrypted", (string)body["DoctorIdEncrypted"]);
                     if (doctor == null)
                     {
                         return State.Error("visit_doctor_unavailable", "No doctor is available for this visit.");
@@ -114,14 +104,14 @@ namespace ClinicServer
                     visit["StartDate"] = DateTime.UtcNow;
                     visit["Fee"] = Seed(state)["fee"];
                     Price(state, visit);
-                    List(state, "list").Add(visit);
+                    state.List("visits", "list").Add(visit);
                     return State.Ok(new JObject
                     {
                         ["PatientVisit"] = VisitView(visit),
                         ["Doctor"] = DoctorView(doctor),
                         ["VideoProvider"] = Video(state, visit)
                     });
-                }
+                });
             });
 
             Update(app, state, "UpdateHardwareCapabilities", "IsMicrophoneCapable", "IsSpeakerCapable", "IsVideoCapable", "VideoPlatformVersion");
@@ -131,7 +121,7 @@ namespace ClinicServer
 
             VisitPost(app, state, PV + "UpdatePatient", true, (account, visit, body) =>
             {
-                if (OwnPatient(account, (string)body["PatientIdEncrypted"]) == null)
+                if (State.PatientOf(account, (string)body["PatientIdEncrypted"]) == null)
                 {
                     return UnknownPatient();
                 }
@@ -197,7 +187,7 @@ namespace ClinicServer
 
             VisitPost(app, state, PV + "ApplyCoupon", true, (account, visit, body) =>
             {
-                var coupon = State.Find(List(state, "coupons"), "CouponCode", (string)body["CouponCode"] ?? "");
+                var coupon = State.Find(state.List("visits", "coupons"), "CouponCode", (string)body["CouponCode"] ?? "");
                 if (coupon == null)
                 {
                     return State.Error("coupon_invalid", "The coupon code is not valid.");
@@ -248,30 +238,20 @@ namespace ClinicServer
 
             app.MapPost(PV + "GetVisits", (HttpContext context) =>
             {
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
-                    var visits = List(state, "list").OfType<JObject>().Where(v => OwnPatient(account, (string)v["PatientIdEncrypted"]) != null);
+                    var visits = state.List("visits", "list").OfType<JObject>().Where(v => State.PatientOf(account, (string)v["PatientIdEncrypted"]) != null);
                     return State.Ok(new JObject { ["PatientVisits"] = new JArray(visits.Select(VisitView)) });
-                }
+                });
             });
 
             // Visit requests.
             app.MapPost("/api/v3/visitrequests", (HttpContext context) =>
             {
                 var body = State.Body(context);
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
-                    if (OwnPatient(account, (string)body["patientId"]) == null)
+                    if (State.PatientOf(account, (string)body["patientId"]) == null)
                     {
                         return UnknownPatient();
                     }
@@ -294,9 +274,9 @@ namespace ClinicServer
                         ["TimeZone"] = (string)context.Request.Headers["X-Time-Zone"],
                         ["Status"] = "Requested"
                     };
-                    List(state, "list").Add(visit);
+                    state.List("visits", "list").Add(visit);
                     return State.Ok(new JObject { ["VisitId"] = visit["PatientVisitIdEncrypted"], ["ServiceLines"] = lines.DeepClone() });
-                }
+                });
             });
 
             app.MapGet("/api/v3/visitrequests/{visitId}", (HttpContext context, string visitId) =>
@@ -307,7 +287,7 @@ namespace ClinicServer
                 var body = State.Body(context);
                 return WithVisit(state, context, visitId, true, (account, visit) =>
                 {
-                    if (Given(body["patientId"]) && OwnPatient(account, (string)body["patientId"]) == null)
+                    if (Given(body["patientId"]) && State.PatientOf(account, (string)body["patientId"]) == null)
                     {
                         return UnknownPatient();
                     }
@@ -403,14 +383,9 @@ namespace ClinicServer
             app.MapGet(PV + "GetAverageWaitTime", (HttpContext context) =>
             {
                 var visitId = (string)context.Request.Query["patientVisitIdEncrypted"];
-                lock (state.Data)
+                return state.ForCaller(context, account =>
                 {
-                    var account = state.Caller(context);
-                    if (account == null)
-                    {
-                        return State.Unauthorized();
-                    }
-                    var waiting = List(state, "list").OfType<JObject>().Where(v => (string)v["Status"] == "WaitingRoom")
+                    var waiting = state.List("visits", "list").OfType<JObject>().Where(v => (string)v["Status"] == "WaitingRoom")
                         .OrderBy(v => (DateTime)v["WaitingSince"]).ToList();
                     var ahead = waiting.Count;
                     if (!string.IsNullOrEmpty(visitId))
@@ -430,7 +405,7 @@ namespace ClinicServer
                             ["Description"] = ahead == 1 ? "1 patient ahead of you" : $"{ahead} patients ahead of you"
                         }
                     });
-                }
+                });
             });
 
             app.MapGet("/api/v3/advertisements/visit/{visitId}", (HttpContext context, string visitId) =>
@@ -454,7 +429,7 @@ namespace ClinicServer
                     var refused = Participant(participant, body, false);
                     if (refused == null)
                     {
-                        List(state, "participants").Add(participant);
+                        state.List("visits", "participants").Add(participant);
                     }
                     return refused ?? State.Ok(ParticipantView(participant));
                 });
@@ -466,7 +441,7 @@ namespace ClinicServer
                 bool.TryParse(context.Request.Query["resendOnlyOnChange"], out var resendOnlyOnChange);
                 lock (state.Data)
                 {
-                    var participant = State.Find(List(state, "participants"), "ParticipantIdEncrypted", participantId);
+                    var participant = State.Find(state.List("visits", "participants"), "ParticipantIdEncrypted", participantId);
                     if (participant == null)
                     {
                         return UnknownParticipant();
@@ -480,7 +455,7 @@ namespace ClinicServer
             {
                 lock (state.Data)
                 {
-                    var participant = State.Find(List(state, "participants"), "ParticipantIdEncrypted", participantId);
+                    var participant = State.Find(state.List("visits", "participants"), "ParticipantIdEncrypted", participantId);
                     if (participant == null)
                     {
                         return UnknownParticipant();
@@ -497,8 +472,8 @@ namespace ClinicServer
             {
                 lock (state.Data)
                 {
-                    var participant = State.Find(List(state, "participants"), "InvitationToken", token);
-                    var visit = participant == null ? null : State.Find(List(state, "list"), "PatientVisitIdEncrypted", (string)participant["VisitIdEncrypted"]);
+                    var participant = State.Find(state.List("visits", "participants"), "InvitationToken", token);
+                    var visit = participant == null ? null : State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", (string)participant["VisitIdEncrypted"]);
                     if (visit == null || Ended(visit))
                     {
                         return State.Error("participant_token_invalid", "The invitation is not valid any more.");
@@ -519,8 +494,8 @@ namespace ClinicServer
                 var body = State.Body(context);
                 lock (state.Data)
                 {
-                    var participant = State.Find(List(state, "participants"), "ParticipantIdEncrypted", participantId);
-                    var visit = participant == null || (string)participant["VisitIdEncrypted"] != visitId ? null : State.Find(List(state, "list"), "PatientVisitIdEncrypted", visitId);
+                    var participant = State.Find(state.List("visits", "participants"), "ParticipantIdEncrypted", participantId);
+                    var visit = participant == null || (string)participant["VisitIdEncrypted"] != visitId ? null : State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", visitId);
                     if (visit == null || Ended(visit))
                     {
                         return UnknownParticipant();
@@ -536,14 +511,14 @@ namespace ClinicServer
             {
                 lock (state.Data)
                 {
-                    var visit = State.Find(List(state, "list"), "PatientVisitIdEncrypted", visitId);
+                    var visit = State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", visitId);
                     if (visit == null || visit["ScheduledVisitToken"] == null || (string)visit["ScheduledVisitToken"] != token || Ended(visit))
                     {
                         return State.Error("visittoken_invalid", "The link to the visit is not valid.");
                     }
                     return State.Ok(new JObject
                     {
-                        ["userExists"] = state.List("accounts").OfType<JObject>().Any(a => OwnPatient(a, (string)visit["PatientIdEncrypted"]) != null),
+                        ["userExists"] = state.List("accounts").OfType<JObject>().Any(a => State.PatientOf(a, (string)visit["PatientIdEncrypted"]) != null),
                         ["hasRequestingPersonId"] = visit["RequestingPerson"] != null,
                         ["visitId"] = visitId
                     });
@@ -724,8 +699,8 @@ namespace ClinicServer
         /// <summary>The caller's visit with that id (its patient is one of the account's), or null.</summary>
         public static JObject FindVisit(State state, JObject account, string visitId)
         {
-            var visit = string.IsNullOrEmpty(visitId) ? null : State.Find(List(state, "list"), "PatientVisitIdEncrypted", visitId);
-            return visit != null && OwnPatient(account, (string)visit["PatientIdEncrypted"]) != null ? visit : null;
+            var visit = string.IsNullOrEmpty(visitId) ? null : State.Find(state.List("visits", "list"), "PatientVisitIdEncrypted", visitId);
+            return visit != null && State.PatientOf(account, (string)visit["PatientIdEncrypted"]) != null ? visit : null;
         }
 
         /// <summary>
@@ -761,35 +736,21 @@ namespace ClinicServer
             return (JObject)state.Data["visits"];
         }
 
-        private static JArray List(State state, string name)
-        {
-            if (!(Seed(state)[name] is JArray list))
-            {
-                Seed(state)[name] = list = new JArray();
-            }
-            return list;
-        }
-
-        private static JObject OwnPatient(JObject account, string patientId)
-        {
-            return string.IsNullOrEmpty(patientId) ? null : State.Find((JArray)account["Patients"], "PatientIdEncrypted", patientId);
-        }
-
         private static JObject StateOf(State state, JToken stateId)
         {
-            return stateId?.Type == JTokenType.Integer ? State.Find(List(state, "states"), "StateId", (long)stateId) : null;
+            return stateId?.Type == JTokenType.Integer ? State.Find(state.List("visits", "states"), "StateId", (long)stateId) : null;
         }
 
         private static JObject OnCall(State state, JToken stateId)
         {
             return StateOf(state, stateId) == null ? null
-                : List(state, "doctors").OfType<JObject>().FirstOrDefault(d => d["StateIds"].Values<long>().Contains((long)stateId));
+                : state.List("visits", "doctors").OfType<JObject>().FirstOrDefault(d => d["StateIds"].Values<long>().Contains((long)stateId));
         }
 
         private static JObject Doctor(State state, JObject visit)
         {
-            return State.Find(List(state, "doctors"), "DoctorIdEncrypted", (string)visit["ProviderIdEncrypted"] ?? "")
-                ?? State.Find(List(state, "doctors"), "DoctorIdEncrypted", (string)visit["DoctorIdEncrypted"] ?? "");
+            return State.Find(state.List("visits", "doctors"), "DoctorIdEncrypted", (string)visit["ProviderIdEncrypted"] ?? "")
+                ?? State.Find(state.List("visits", "doctors"), "DoctorIdEncrypted", (string)visit["DoctorIdEncrypted"] ?? "");
         }
 
         private static JObject DoctorView(JObject doctor)
@@ -834,7 +795,7 @@ namespace ClinicServer
         /// <summary>The copay: the visit's fee less its coupon's discount.</summary>
         private static void Price(State state, JObject visit)
         {
-            var coupon = State.Find(List(state, "coupons"), "CouponCode", (string)visit["CouponCode"] ?? "");
+            var coupon = State.Find(state.List("visits", "coupons"), "CouponCode", (string)visit["CouponCode"] ?? "");
             visit["Copay"] = Math.Max(0, ((decimal?)visit["Fee"] ?? 0) - ((decimal?)coupon?["Discount"] ?? 0));
         }
 
@@ -878,7 +839,7 @@ namespace ClinicServer
 
         private static JArray Participants(State state, string visitId)
         {
-            return new JArray(List(state, "participants").OfType<JObject>().Where(p => (string)p["VisitIdEncrypted"] == visitId).Select(ParticipantView));
+            return new JArray(state.List("visits", "participants").OfType<JObject>().Where(p => (string)p["VisitIdEncrypted"] == visitId).Select(ParticipantView));
         }
 
         /// <summary>A participant as the inviting patient sees it: without the invitation token.</summary>
@@ -952,13 +913,8 @@ namespace ClinicServer
         /// <summary>Runs act on the caller's visit; refuses an unknown caller or visit, and an ended visit where it must be open.</summary>
         private static IResult WithVisit(State state, HttpContext context, string visitId, bool open, Func<JObject, JObject, IResult> act)
         {
-            lock (state.Data)
+            return state.ForCaller(context, account =>
             {
-                var account = state.Caller(context);
-                if (account == null)
-                {
-                    return State.Unauthorized();
-                }
                 var visit = FindVisit(state, account, visitId);
                 if (visit == null)
                 {
@@ -969,7 +925,7 @@ namespace ClinicServer
                     return State.Error("visit_ended", "The visit has ended.");
                 }
                 return act(account, visit);
-            }
+            });
         }
 
         private static IResult UnknownVisit()
