@@ -77,10 +77,7 @@ namespace ClinicServer
 
         private static IResult Authorized(State state, HttpContext context, Func<JToken> answer)
         {
-            lock (state.Data)
-            {
-                return state.Caller(context) == null ? State.Unauthorized() : State.Ok(answer());
-            }
+            return state.ForCaller(context, account => State.Ok(answer()));
         }
     }
 }

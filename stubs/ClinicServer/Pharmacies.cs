@@ -168,16 +168,6 @@ namespace ClinicServer
             });
         }
 
-        /// <summary>The object state.Data[name], made if missing.</summary>
-        public static JObject Section(State state, string name)
-        {
-            if (!(state.Data[name] is JObject section))
-            {
-                state.Data[name] = section = new JObject();
-            }
-            return section;
-        }
-
         private static IResult PatientPharmacies(State state, HttpContext context, Func<JArray, JObject, IResult> change)
         {
             var body = State.Body(context);
@@ -188,7 +178,7 @@ namespace ClinicServer
                 {
                     return State.Error("patient_not_found", "The patient was not found.");
                 }
-                var pharmacies = Section(state, "pharmacies");
+                var pharmacies = (JObject)state.Data["pharmacies"];
                 if (!(pharmacies["patients"] is JObject byPatient))
                 {
                     pharmacies["patients"] = byPatient = new JObject();
