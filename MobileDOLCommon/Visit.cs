@@ -8,8 +8,6 @@ namespace Mobile.DOL.Common
     {
         public const string COMMUNICATION_METHOD_VIDEO = "Video";
 
-        public const string COMMUNICATION_METHOD_PHONE = "Phone";
-
         public const string AUDIO_METHOD_DEVICE = "Device";
 
         public const string AUDIO_METHOD_PHONE = "Phone";

@@ -84,7 +84,7 @@ namespace Mobile.Tests
                 await _visits.UpdatePharmacy(visitId, 3001),
                 await _visits.UpdateReason(visitId, "Sinus pain"),
                 await _visits.UpdateState(visitId, 2),
-                await _visits.UpdateCommunicationMethod(visitId, PatientVisit.COMMUNICATION_METHOD_PHONE),
+                await _visits.UpdateCommunicationMethod(visitId, "Phone"),
                 await _visits.UpdateProvider(visitId, "D8b03f6a1c572"),
                 await _visits.UpdateLastDoctorVisitDate(visitId, lastVisit),
                 await _visits.UpdatePhoneNumber(visitId, "555-0199"),
