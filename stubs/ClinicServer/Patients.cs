@@ -583,10 +583,7 @@ namespace ClinicServer
         /// <summary>The patient's profile data under "profiles"/"patients", made if missing.</summary>
         private static JObject Profile(State state, JObject patient)
         {
-            var profiles = state.Data["profiles"];
-            var patients = profiles["patients"] as JObject ?? (JObject)(profiles["patients"] = new JObject());
-            var id = (string)patient["PatientIdEncrypted"];
-            return patients[id] as JObject ?? (JObject)(patients[id] = new JObject());
+            return state.Entry<JObject>("profiles", "patients", (string)patient["PatientIdEncrypted"]);
         }
 
         private static JObject ContactView(State state, JObject account, JObject patient)
@@ -658,9 +655,7 @@ namespace ClinicServer
         /// <summary>The people listed for the account who are not registered yet.</summary>
         private static JArray Listed(State state, JObject account)
         {
-            var listed = state.Data["profiles"]["unregistered"] as JObject ?? (JObject)(state.Data["profiles"]["unregistered"] = new JObject());
-            var id = (string)account["UserIdEncrypted"];
-            return listed[id] as JArray ?? (JArray)(listed[id] = new JArray());
+            return state.Entry<JArray>("profiles", "unregistered", (string)account["UserIdEncrypted"]);
         }
 
         private static void AddPatient(JObject account, JObject patient)
@@ -689,10 +684,7 @@ namespace ClinicServer
         /// <summary>The patient's saved insurances under "insurance"/"patients", made if missing.</summary>
         private static JArray Insurances(State state, JObject patient)
         {
-            var insurance = state.Data["insurance"];
-            var patients = insurance["patients"] as JObject ?? (JObject)(insurance["patients"] = new JObject());
-            var id = (string)patient["PatientIdEncrypted"];
-            return patients[id] as JArray ?? (JArray)(patients[id] = new JArray());
+            return state.Entry<JArray>("insurance", "patients", (string)patient["PatientIdEncrypted"]);
         }
 
         private static JObject SavedInsurance(State state, JObject account, string patientInsuranceId)

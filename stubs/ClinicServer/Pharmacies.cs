@@ -178,15 +178,7 @@ namespace ClinicServer
                 {
                     return State.Error("patient_not_found", "The patient was not found.");
                 }
-                var pharmacies = (JObject)state.Data["pharmacies"];
-                if (!(pharmacies["patients"] is JObject byPatient))
-                {
-                    pharmacies["patients"] = byPatient = new JObject();
-                }
-                if (!(byPatient[patient] is JArray ids))
-                {
-                    byPatient[patient] = ids = new JArray();
-                }
+                var ids = state.Entry<JArray>("pharmacies", "patients", patient);
                 var refused = change(ids, body);
                 if (refused != null)
                 {

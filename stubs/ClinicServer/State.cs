@@ -50,6 +50,24 @@ namespace ClinicServer
             return list;
         }
 
+        /// <summary>The entry under Data[section][name][key], made empty if absent.</summary>
+        public T Entry<T>(string section, string name, string key) where T : JToken, new()
+        {
+            if (!(Data[section] is JObject part))
+            {
+                Data[section] = part = new JObject();
+            }
+            if (!(part[name] is JObject byKey))
+            {
+                part[name] = byKey = new JObject();
+            }
+            if (!(byKey[key] is T entry))
+            {
+                byKey[key] = entry = new T();
+            }
+            return entry;
+        }
+
         /// <summary>Answers for the caller (see Caller), under the state's lock; no caller is refused.</summary>
         public IResult ForCaller(HttpContext context, Func<JObject, IResult> answer)
         {
