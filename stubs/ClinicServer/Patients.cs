@@ -355,8 +355,7 @@ namespace ClinicServer
                     {
                         return State.Error("invite_not_adult_dependent", "Only an adult dependent can be invited to an account of their own.");
                     }
-                    var registration = state.Data["registration"] as JObject ?? (JObject)(state.Data["registration"] = new JObject());
-                    var invitations = registration["invitations"] as JArray ?? (JArray)(registration["invitations"] = new JArray());
+                    var invitations = state.List("registration", "invitations");
                     var token = State.NewId("I");
                     invitations.Add(new JObject
                     {
