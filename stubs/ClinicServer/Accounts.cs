@@ -175,10 +175,11 @@ namespace ClinicServer
                 return state.ForCaller(context, account =>
                 {
                     var hasCoreServices = (bool?)account["HasCoreServices"] == true;
+                    // One core-services token per account, the same at every call: the SDK keeps a member's consults by it.
                     return State.Ok(new JObject
                     {
                         ["HasCoreServices"] = hasCoreServices,
-                        ["EncryptedRSAString"] = hasCoreServices ? State.NewId("core") : null
+                        ["EncryptedRSAString"] = hasCoreServices ? account["CoreServicesToken"] ??= State.NewId("core") : null
                     });
                 });
             });

@@ -141,7 +141,7 @@ namespace ClinicServer
             });
         }
 
-        private static IResult Declined()
+        public static IResult Declined()
         {
             return State.Error("billing_payment_declined", "The payment was declined.");
         }

@@ -2,7 +2,7 @@
  * Part of the clinic backend stand-in: the patient's profile (contact details, medical details, custom
  * demographics, settings, picture, service codes, security questions and e-mail), the account's
  * dependents (added, listed-but-not-registered ones registered, adults invited, removed), insurance
- * (plans, relationships, the patient's saved insurances, the insurance tied to a visit request, cards
+ * (plans, relationships, the patient's saved insurances, the insurance chosen for a visit request, cards
  * sent to the EHR), the primary care physician and its search, and Tyto device pairing.
  * Per-patient data is kept under "profiles"/"patients" and "insurance"/"patients" by PatientIdEncrypted.
  */
@@ -443,26 +443,32 @@ namespace ClinicServer
                     {
                         return State.Error("visitrequest_required", "The visit request is missing.");
                     }
+                    var visit = Visits.FindVisit(state, account, v);
+                    if (visit == null)
+                    {
+                        return Visits.UnknownVisit();
+                    }
+                    var patient = State.PatientOf(account, (string)visit["PatientIdEncrypted"]);
                     var savedId = (string)body["patientInsuranceId"];
-                    var chosen = string.IsNullOrEmpty(savedId) ? new JObject { ["patientInsuranceId"] = State.NewId("PI") } : SavedInsurance(state, account, savedId);
+                    var chosen = string.IsNullOrEmpty(savedId) ? new JObject { ["patientInsuranceId"] = State.NewId("PI") } : State.Find(Insurances(state, patient), "patientInsuranceId", savedId);
                     if (chosen == null)
                     {
                         return UnknownInsurance();
                     }
-                    var refused = string.IsNullOrEmpty(savedId) ? FillInsurance(state, chosen, body, null) : null;
+                    var refused = string.IsNullOrEmpty(savedId) ? FillInsurance(state, chosen, body, patient) : null;
                     if (refused != null)
                     {
                         return refused;
                     }
-                    var tie = new JObject
+                    if (string.IsNullOrEmpty(savedId) && (bool?)body["save"] == true)
+                    {
+                        Insurances(state, patient).Add(chosen);
+                    }
+                    return State.Ok(new JObject
                     {
                         ["Insurance"] = InsuranceView(chosen),
-                        ["Copay"] = State.Find((JArray)insurance["plans"], "InsuranceId", (string)chosen["insuranceId"])?["Copay"],
-                        ["Save"] = body["save"]
-                    };
-                    var ties = insurance["visitRequests"] as JObject ?? (JObject)(insurance["visitRequests"] = new JObject());
-                    ties[v] = tie;
-                    return State.Ok(new JObject { ["Insurance"] = tie["Insurance"], ["Copay"] = tie["Copay"] });
+                        ["Copay"] = State.Find((JArray)insurance["plans"], "InsuranceId", (string)chosen["insuranceId"])?["Copay"]
+                    });
                 });
             }
             app.MapPost("/api/v3/visitrequests/{v}/insurance", UseSavedOrNew);
@@ -598,7 +604,7 @@ namespace ClinicServer
             {
                 contact["EmailAddress"] = account["EmailAddress"];
             }
-            return new JObject { ["PatientContact"] = contact, ["States"] = state.Data["lookups"]?["states"] as JArray ?? new JArray() };
+            return new JObject { ["PatientContact"] = contact, ["States"] = state.List("visits", "states") };
         }
 
         private static bool IsEmail(string email)
@@ -724,7 +730,7 @@ namespace ClinicServer
             {
                 return State.Error("ins_relationship_unknown", "Please choose the patient's relationship to the subscriber.");
             }
-            if (!(self && patient != null) && (string.IsNullOrWhiteSpace((string)body["subscriberFirstName"]) || string.IsNullOrWhiteSpace((string)body["subscriberLastName"])
+            if (!self && (string.IsNullOrWhiteSpace((string)body["subscriberFirstName"]) || string.IsNullOrWhiteSpace((string)body["subscriberLastName"])
                 || body["subscriberDateOfBirth"]?.Type != JTokenType.Date))
             {
                 return State.Error("ins_subscriber_required", "Please enter the subscriber's name and date of birth.");
@@ -737,7 +743,7 @@ namespace ClinicServer
             {
                 saved[field] = body[field];
             }
-            if (self && patient != null)
+            if (self)
             {
                 saved["subscriberFirstName"] = patient["FirstName"];
                 saved["subscriberLastName"] = patient["LastName"];

@@ -251,7 +251,15 @@ namespace ClinicServer
                     }
                     var language = State.Find(state.List("lookups", "languages"), "PatientLanguageId", (string)person["LanguageId"]);
                     var patient = NewPatient(person, relationship["RelationshipTypeId"], language?["PatientLanguageId"], (bool?)body["CareAuthorizationAccepted"] == true);
+                    patient["MiddleName"] = person["MiddleName"];
                     ((JArray)account["Patients"]).Add(patient);
+                    // Kept where PatientDetail/ContactInfo reads the patient's contact details.
+                    state.Entry<JObject>("profiles", "patients", (string)patient["PatientIdEncrypted"])["Contact"] = new JObject
+                    {
+                        ["ZipCode"] = person["ZipCode"],
+                        ["MobilePhone"] = person["PhoneNumber"],
+                        ["EmailAddress"] = person["EmailAddress"]
+                    };
                     return State.Ok(new JObject { ["patientId"] = patient["PatientIdEncrypted"] });
                 });
             });

@@ -4,8 +4,8 @@
  * lines and their confirmation (BillingService.ConfirmVisitRequest), the waiting room and its
  * advertisements, visit participants and their mailed invitations, the seeded scheduled visit,
  * visit images, and the discharge, receipt, medical release form and visit list.
- * Visits are kept in Data["visits"]["list"]; FindVisit, EnterWaitingRoom and RecordPayment are
- * there for the billing area too.
+ * Visits are kept in Data["visits"]["list"]; FindVisit and UnknownVisit are there for the insurance
+ * area too, FindVisit, EnterWaitingRoom and RecordPayment for the billing area.
  */
 using System;
 using System.Linq;
@@ -26,6 +26,14 @@ namespace ClinicServer
             "VisitReason", "CommunicationMethod", "AudioMethod", "StartDate", "Copay", "CouponCode", "CallBackPhoneNumber", "PharmacyId",
             "VisitHeight", "VisitWeight", "LastDoctorVisitDate", "IsVideoCapable", "IsMicrophoneCapable", "IsSpeakerCapable",
             "VideoPlatformVersion", "VideoStartedDate", "SurveyIssued"
+        };
+
+        /// <summary>The fields of Start's request (SAL StartPatientVisitRequest): all that a started visit takes from it.</summary>
+        private static readonly string[] StartFields =
+        {
+            "PatientIdEncrypted", "DoctorIdEncrypted", "VisitStateId", "VisitReason", "CallBackPhoneNumber", "IsVideoCapable", "IsMicrophoneCapable",
+            "IsSpeakerCapable", "NotificationDeviceType", "NotificationToken", "VideoPlatformVersion", "VisitWeight", "VisitHeight",
+            "LastDoctorVisitDate", "CommunicationMethod", "AudioMethod"
         };
 
         /// <summary>The names of a visit request (DOL UpdateVisitRequest) and the visit fields they stand for.</summary>
@@ -96,7 +104,7 @@ namespace ClinicServer
                     {
                         return State.Error("visit_doctor_unavailable", "No doctor is available for this visit.");
                     }
-                    var visit = (JObject)body.DeepClone();
+                    var visit = new JObject(StartFields.Where(f => body[f] != null).Select(f => new JProperty(f, body[f])));
                     visit["PatientVisitIdEncrypted"] = State.NewId("V");
                     visit["DoctorIdEncrypted"] = doctor["DoctorIdEncrypted"];
                     visit["Status"] = "Started";
@@ -270,6 +278,7 @@ namespace ClinicServer
                         ["PatientIdEncrypted"] = body["patientId"],
                         ["RequestingPerson"] = account["Patients"][0]["PatientIdEncrypted"],
                         ["VisitStateId"] = body["stateId"],
+                        ["DoctorIdEncrypted"] = OnCall(state, body["stateId"])?["DoctorIdEncrypted"],
                         ["VisitType"] = body["visitType"],
                         ["TimeZone"] = (string)context.Request.Headers["X-Time-Zone"],
                         ["Status"] = "Requested"
@@ -307,6 +316,14 @@ namespace ClinicServer
                     if (line != null)
                     {
                         ChooseServiceLine(state, visit, line);
+                    }
+                    if (Given(body["stateId"]))
+                    {
+                        visit["DoctorIdEncrypted"] = OnCall(state, body["stateId"])?["DoctorIdEncrypted"];
+                    }
+                    if (Given(body["scheduledStart"]))
+                    {
+                        visit["ScheduledVisitToken"] ??= State.NewId("svt-");
                     }
                     return State.Ok(new JObject { ["GetUpdateVisitRequestResponse"] = RequestView(visit) });
                 });
@@ -355,7 +372,7 @@ namespace ClinicServer
                         }
                         if (!state.BillingApproves)
                         {
-                            return State.Error("billing_declined", "The payment was declined.");
+                            return Billing.Declined();
                         }
                         RecordPayment(visit, PaymentDue(visit), method);
                     }
@@ -928,7 +945,7 @@ namespace ClinicServer
             });
         }
 
-        private static IResult UnknownVisit()
+        public static IResult UnknownVisit()
         {
             return State.Error("visit_not_found", "No such visit.");
         }

@@ -161,7 +161,15 @@ namespace Mobile.Tests
             sdk.Logout(Application.Context);
 
             Assert.True(Call(done => sdk.Login(Application.Context, done)).Success);
+            Refresh(sdk);
+            var requested = sdk.RequestedMessageCount();
             Assert.True(Call(done => sdk.RequestConsult(Application.Context, done)).Success);
+
+            // Signed in again, the patient finds the consult of the first session.
+            sdk.Logout(Application.Context);
+            Assert.True(Call(done => sdk.Login(Application.Context, done)).Success);
+            Refresh(sdk);
+            Assert.Equal(requested + 1, sdk.RequestedMessageCount());
         }
 
         [Fact]

@@ -42,7 +42,9 @@ namespace Mobile.Tests
         [Fact]
         public async Task ContactInfoAndEmailUpdatesAreReadBack()
         {
-            var contact = (await _details.ContactInfo(Jane)).PatientContact;
+            var info = await _details.ContactInfo(Jane);
+            Assert.Contains(info.States, s => s.Abbreviation == "MN");
+            var contact = info.PatientContact;
             Assert.Equal("Springfield", contact.City);
             Assert.Equal("jane.smith@example.com", contact.EmailAddress);
             Assert.Equal("patient_not_found", await Code(_details.ContactInfo(Nobody)));
@@ -201,17 +203,26 @@ namespace Mobile.Tests
             var saved = (await _details.GetPatientInsuranceInfo(Jane, true)).PatientRetailInsuranceInfo.Single();
             Assert.Equal("Jane", saved.SubscriberFirstName);
 
-            var tied = await UseSaved("VR-1", saved.PatientInsuranceId);
+            var visits = new PatientVisitService(ServerFixture.UserName, ServerFixture.Password);
+            var request = (await visits.VisitRequests(Jane, 1, "OnDemand")).VisitId;
+            var tied = await UseSaved(request, saved.PatientInsuranceId);
             Assert.Equal((saved.PatientInsuranceId, 25m), (tied.PatientRetailInsuranceInfo.PatientInsuranceId, tied.Copay));
-            var fresh = await _details.UseSavedOrNewInsurance("VR-2", null, "I200", "S-5", false, "Ann", "Smith", new DateTime(1984, 6, 1), null, null, "2", null, null);
+            var fresh = await _details.UseSavedOrNewInsurance(request, null, "I200", "S-5", false, "Ann", "Smith", new DateTime(1984, 6, 1), null, null, "2", null, null);
             Assert.Equal(("Summit Health HMO", 15m), (fresh.PatientRetailInsuranceInfo.InsuranceName, fresh.Copay));
-            Assert.Equal("Summit Health HMO", (string)_server.Server.State.Data["insurance"]["visitRequests"]["VR-2"]["Insurance"]["insuranceName"]);
-            Assert.Equal("ins_unknown", await Code(UseSaved("VR-3", "PI-none")));
+            Assert.Single((await _details.GetPatientInsuranceInfo(Jane, true)).PatientRetailInsuranceInfo);
+            // Relationship Self: the request's patient is the subscriber, and a saved insurance joins the patient's list.
+            var kept = await _details.UseSavedOrNewInsurance(request, null, "I200", "S-6", true, null, null, null, null, null, "1", null, null);
+            Assert.Equal("Jane", kept.PatientRetailInsuranceInfo.SubscriberFirstName);
+            Assert.Equal(2, (await _details.GetPatientInsuranceInfo(Jane, true)).PatientRetailInsuranceInfo.Count);
+            var tomsRequest = (await visits.VisitRequests(Tom, 1, "OnDemand")).VisitId;
+            Assert.Equal("ins_unknown", await Code(UseSaved(tomsRequest, saved.PatientInsuranceId)));
+            Assert.Equal("visit_not_found", await Code(UseSaved("VR-none", saved.PatientInsuranceId)));
             Assert.Equal("visitrequest_required", await Code(UseSaved("", saved.PatientInsuranceId)));
 
             Assert.True((await _details.SendInsuranceCardToEhr(saved.PatientInsuranceId)).Successful);
             Assert.Equal("ins_unknown", await Code(_details.SendInsuranceCardToEhr("PI-none")));
             await _details.DeletePatientInsuranceInfo(Jane, saved.PatientInsuranceId);
+            await _details.DeletePatientInsuranceInfo(Jane, kept.PatientRetailInsuranceInfo.PatientInsuranceId);
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace Mobile.Tests
                 registration.UpdateDemographicData(demographics, registration.GetRelationships().Single(r => r.Name == "Child").Id);
                 registration.UpdateEligibilityData(new CreateRegistrationEligibility { AccountId = acme.EmployerAccountId.ToString() }, true);
                 Assert.Equal("reg_field_required", (await registration.AddPatient()).Messages.Single().Code);
-                demographics.ZipCode = "93940";
+                (demographics.ZipCode, demographics.PhoneNumber, demographics.EmailAddress) = ("93940", "5550104477", "ava.lee@example.com");
                 Assert.Equal("reg_subscriber_id_required", (await registration.AddPatient()).Messages.Single().Code);
                 registration._regData.Eligibility.SubscriberId = "ACM-50113";
                 var added = await registration.AddPatient();
@@ -92,6 +92,8 @@ namespace Mobile.Tests
                 var patients = (await new LoginService().LogIn("klee", NewPassword, "1.0", false, null)).Patients;
                 var ava = patients.Single(p => p.PatientIdEncrypted == added.PatientIdEncryped);
                 Assert.Equal((3L, 2L, true), (ava.RelationshipId, ava.PatientLanguageId.Value, ava.CareAuthorizationAccepted));
+                var contact = (await new PatientDetailService("klee", NewPassword).ContactInfo(ava.PatientIdEncrypted)).PatientContact;
+                Assert.Equal(("93940", "5550104477", "ava.lee@example.com"), (contact.ZipCode, contact.MobilePhone, contact.EmailAddress));
                 Assert.False((await new LookupService("klee", "wrong").GetRegistrationOptions()).Successful);
             }
             finally

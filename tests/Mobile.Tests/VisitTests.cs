@@ -156,7 +156,7 @@ namespace Mobile.Tests
             Refused(await _visits.UpdateVisitRequest(visitId, new UpdateVisitRequest { PatientId = "P000" }), "visit_patient_unknown");
 
             Refused(await billing.ConfirmVisitRequest(visitId, new ConfirmVisitRequestRequest()), "billing_payment_required");
-            Refused(await billing.ConfirmVisitRequest(visitId, card), "billing_declined");
+            Refused(await billing.ConfirmVisitRequest(visitId, card), "billing_payment_declined");
             _server.Server.State.BillingApproves = true;
             try
             {
@@ -168,10 +168,18 @@ namespace Mobile.Tests
             }
             Refused(await billing.ConfirmVisitRequest(visitId, card), "visitrequest_not_open");
             Assert.Equal("Confirmed", (await Listed(visitId)).Status);
+            Assert.Equal("Reyes", (await _visits.EnterWaitingRoom(visitId, "Android", "fcm-1", "2.1", true, true, true, null)).Doctor.LastName);
 
             var free = (await _visits.VisitRequests(Jane, 2, "OnDemand")).VisitId;
             Assert.Equal(0m, (await _visits.UpdateServiceLineWithRTE(free, "SL-FLW")).Copay);
             Assert.True((await billing.ConfirmVisitRequest(free, new ConfirmVisitRequestRequest())).Successful);
+
+            // Scheduled through the request: its link token is issued, and its doctor is the on-call one of its new state.
+            var start = DateTime.UtcNow.AddMinutes(5);
+            Assert.True((await _visits.UpdateVisitRequest(free, new UpdateVisitRequest { StateId = 3, ScheduledStart = start, ScheduledEnd = start.AddMinutes(30) })).Successful);
+            var token = (string)((JArray)_server.Server.State.Data["visits"]["list"]).Single(v => (string)v["PatientVisitIdEncrypted"] == free)["ScheduledVisitToken"];
+            Assert.True((await _visits.ValidateScheduledVisitToken(free, token)).Successful);
+            Assert.Equal("IA", (await _visits.ConnectToScheduledVisit(free)).ProviderLicensedStates.Single().Abbreviation);
         }
 
         [Fact]
