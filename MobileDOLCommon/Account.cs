@@ -1,5 +1,7 @@
-// Sign-in and account data: the login and its settings, identity providers, security questions,
-// account-creation options, the patient's plan and the core-services check.
+/*
+ * Sign-in and account data: the login and its settings, identity providers, security questions,
+ * account-creation options, the patient's plan and the core-services check.
+ */
 using System;
 
 namespace Mobile.DOL.Common
@@ -17,34 +19,22 @@ namespace Mobile.DOL.Common
 
     public class LoginSettings
     {
-        public string SupportPhoneNumber { get; set; }
-
-        public int SessionTimeoutMinutes { get; set; }
     }
 
     public class DoctorLoginSettings
     {
-        public string SupportPhoneNumber { get; set; }
-
-        public int SessionTimeoutMinutes { get; set; }
     }
 
     public class IdentityProvider
     {
         public string Name { get; set; }
 
-        public string AuthorizeUrl { get; set; }
-
         public string TokenApiUrl { get; set; }
-
-        public string ClientId { get; set; }
     }
 
     public class SecurityQuestion
     {
         public int SecurityQuestionId { get; set; }
-
-        public string Question { get; set; }
     }
 
     public class UserSecurityQuestion
@@ -67,36 +57,21 @@ namespace Mobile.DOL.Common
 
     public class CreateAccountSettings
     {
-        public int MinimumAge { get; set; }
-
         public int RequiredSecurityQuestionCount { get; set; }
     }
 
     public class PasswordRequirements
     {
-        public string Expression { get; set; }
-
         public string Message { get; set; }
     }
 
     public class UserNameValidation
     {
         public bool IsValid { get; set; }
-
-        public string Message { get; set; }
     }
 
     public class PlanInfo
     {
-        public long PlanId { get; set; }
-
-        public string PlanName { get; set; }
-
-        public string EmployerName { get; set; }
-
-        public decimal? Copay { get; set; }
-
-        public string SupportPhoneNumber { get; set; }
     }
 
     public class DorvoraCoreServices

@@ -1,5 +1,7 @@
-// Billing data: the card payment of a visit, the patient's stored payment options and their
-// types, and the result of a payment authorization.
+/*
+ * Billing data: the card payment of a visit, the patient's stored payment options and their
+ * types, and the result of a payment authorization.
+ */
 namespace Mobile.DOL.Common
 {
     public class Billing
@@ -58,16 +60,12 @@ namespace Mobile.DOL.Common
 
     public class PaymentOptionType
     {
-        public long PaymentOptionTypeId { get; set; }
-
         public string Name { get; set; }
     }
 
     public class PaymentAuthorization
     {
         public bool IsAuthorized { get; set; }
-
-        public string AuthorizationCode { get; set; }
 
         public decimal? Amount { get; set; }
     }

@@ -1,10 +1,8 @@
-// Namespace Mobile.DOL.Common.Constants: the home of the constants shared by the data objects.
-// The service classes import it; none of its members is used yet.
+/*
+ * Namespace Mobile.DOL.Common.Constants, which the service classes import; it holds no constants.
+ */
 namespace Mobile.DOL.Common.Constants
 {
-    /// <summary>
-    /// Holds the constants shared by the data objects and the services.
-    /// </summary>
     public static class CommonConstants
     {
     }

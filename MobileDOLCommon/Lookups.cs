@@ -1,22 +1,16 @@
-// Lookup lists the backend serves: states, patient languages, relationship types and
-// medical specialties, plus the geocoded position of an address.
+/*
+ * Lookup lists the backend serves: states, patient languages, relationship types and
+ * medical specialties, plus the geocoded position of an address.
+ */
 namespace Mobile.DOL.Common
 {
     public class State
     {
-        public int StateId { get; set; }
-
-        public string Name { get; set; }
-
         public string Abbreviation { get; set; }
     }
 
     public class Language
     {
-        public long PatientLanguageId { get; set; }
-
-        public string Name { get; set; }
-
         public string Code { get; set; }
     }
 
@@ -29,8 +23,6 @@ namespace Mobile.DOL.Common
 
     public class MedicalSpecialty
     {
-        public long MedicalSpecialtyId { get; set; }
-
         public string Name { get; set; }
     }
 

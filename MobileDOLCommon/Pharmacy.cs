@@ -1,5 +1,7 @@
-// Pharmacy data: a pharmacy as searched, listed and associated with a patient, the short form
-// of a state's pharmacies, and the pending prescriptions sent for submission or interaction checks.
+/*
+ * Pharmacy data: a pharmacy as searched, listed and associated with a patient, the short form
+ * of a state's pharmacies, and the pending prescriptions sent for submission or interaction checks.
+ */
 namespace Mobile.DOL.Common
 {
     public class Pharmacy
@@ -32,13 +34,7 @@ namespace Mobile.DOL.Common
 
     public class PharmacyBrief
     {
-        public long PharmacyId { get; set; }
-
         public string Name { get; set; }
-
-        public string City { get; set; }
-
-        public string State { get; set; }
     }
 
     public class PrescriptionPending

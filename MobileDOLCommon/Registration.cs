@@ -1,5 +1,7 @@
-// Registration data: the add-a-patient options and request (v1/registrations), the start of a
-// registration, eligibility checks and the new user they yield (v3/users/verifyeligibility, v3/patients).
+/*
+ * Registration data: the add-a-patient options and request (v1/registrations), the start of a
+ * registration, eligibility checks and the new user they yield (v3/users/verifyeligibility, v3/patients).
+ */
 using System;
 using System.Collections.Generic;
 
@@ -56,31 +58,19 @@ namespace Mobile.DOL.Common
 
     public class RegistrationAccount
     {
-        public string Id { get; set; }
-
-        public string Name { get; set; }
-
         public bool IsSubscriberIdRequired { get; set; }
     }
 
     public class RegistrationCareAuthorization
     {
-        public string Title { get; set; }
-
-        public string Text { get; set; }
     }
 
     public class RegistrationGender
     {
-        public string Code { get; set; }
-
-        public string Name { get; set; }
     }
 
     public class RegistrationLanguage
     {
-        public string Id { get; set; }
-
         public string Name { get; set; }
     }
 
@@ -113,7 +103,6 @@ namespace Mobile.DOL.Common
 
     public class RegistrationSetting
     {
-        public int MinimumAge { get; set; }
     }
 
     public class RegistrationEligibility
@@ -124,57 +113,28 @@ namespace Mobile.DOL.Common
     public class RegistrationEligibilityType
     {
         public string Code { get; set; }
-
-        public string Name { get; set; }
     }
 
     public class RegistrationStart
     {
-        public string CrmContactId { get; set; }
-
         public string FirstName { get; set; }
-
-        public string LastName { get; set; }
 
         public DateTime? DateOfBirth { get; set; }
 
         public string EmailAddress { get; set; }
-
-        public string HipaaUrl { get; set; }
-
-        public string TermsAndConditionsUrl { get; set; }
     }
 
     public class PatientRegistration
     {
-        public string PatientIdEncrypted { get; set; }
-
-        public string CrmContactId { get; set; }
-
-        public string FirstName { get; set; }
-
-        public string LastName { get; set; }
-
-        public DateTime? DateOfBirth { get; set; }
-
-        public string EmailAddress { get; set; }
-
-        public long RelationshipTypeId { get; set; }
     }
 
     public enum EligibilityStatus
     {
-        Unknown,
-        Eligible,
-        NotEligible,
-        Pending
     }
 
     public class EligibilityAccount
     {
         public Guid EmployerAccountId { get; set; }
-
-        public string Name { get; set; }
 
         public bool IsSubscriberIdRequired { get; set; }
     }

@@ -1,5 +1,7 @@
-// The base of every service response (and of ConfirmVisitRequestRequest): the success flag
-// and the messages parsed from the backend's ErrorMessages/UserMessages entries.
+/*
+ * The base of every service response (and of ConfirmVisitRequestRequest): the success flag
+ * and the messages parsed from the backend's ErrorMessages/UserMessages entries.
+ */
 using System.Collections.Generic;
 
 namespace Mobile.DOL.Common

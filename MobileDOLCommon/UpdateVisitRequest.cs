@@ -1,5 +1,7 @@
-// A visit request as read from and posted back to v3/visitrequests/{visitId}.
-// Formerly the SAL's unused Request/UpdateVisitRequestRequest, joined with the DOL type the services use.
+/*
+ * A visit request as read from and posted back to v3/visitrequests/{visitId}.
+ * Formerly the SAL's unused Request/UpdateVisitRequestRequest, joined with the DOL type the services use.
+ */
 using Newtonsoft.Json;
 using System;
 

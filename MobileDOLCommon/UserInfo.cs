@@ -1,5 +1,7 @@
-// The signed-in user as the login response's UserInfo carries it (UserIdEncrypted marks a good login).
-// Moved here from the SAL's Request DTOs, where it was an unused internal copy.
+/*
+ * The signed-in user as the login response's UserInfo carries it (UserIdEncrypted marks a good login).
+ * Moved here from the SAL's Request DTOs, where it was an unused internal copy.
+ */
 namespace Mobile.DOL.Common
 {
     public class UserInfo
