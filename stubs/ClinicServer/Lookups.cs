@@ -2,7 +2,6 @@
  * Part of the clinic backend stand-in: the lookup lists (relationships, languages, security questions,
  * medications and primary care physicians searched by a term, medical specialties and on-demand
  * providers by state and service line) and the app version per platform with its identity providers.
- * Also the helper that the registration area shares: a list inside a top-level section of the state.
  */
 using System;
 using System.Linq;

@@ -68,7 +68,7 @@ namespace ClinicServer
             return entry;
         }
 
-        /// <summary>Answers for the caller (see Caller), under the state's lock; no caller is refused.</summary>
+        /// <summary>Answers for the caller (see Caller), under the state's lock; a call with no known caller is answered Unauthorized.</summary>
         public IResult ForCaller(HttpContext context, Func<JObject, IResult> answer)
         {
             lock (Data)
