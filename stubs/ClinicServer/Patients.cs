@@ -586,7 +586,7 @@ namespace ClinicServer
         }
 
         /// <summary>The patient's profile data under "profiles"/"patients", made if missing.</summary>
-        private static JObject Profile(State state, JObject patient)
+        public static JObject Profile(State state, JObject patient)
         {
             return state.Entry<JObject>("profiles", "patients", (string)patient["PatientIdEncrypted"]);
         }

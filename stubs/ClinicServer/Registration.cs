@@ -254,7 +254,7 @@ namespace ClinicServer
                     patient["MiddleName"] = person["MiddleName"];
                     ((JArray)account["Patients"]).Add(patient);
                     // Kept where PatientDetail/ContactInfo reads the patient's contact details.
-                    state.Entry<JObject>("profiles", "patients", (string)patient["PatientIdEncrypted"])["Contact"] = new JObject
+                    Patients.Profile(state, patient)["Contact"] = new JObject
                     {
                         ["ZipCode"] = person["ZipCode"],
                         ["MobilePhone"] = person["PhoneNumber"],
