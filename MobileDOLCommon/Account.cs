@@ -29,12 +29,18 @@ namespace Mobile.DOL.Common
     {
         public string Name { get; set; }
 
+        public string AuthorizeUrl { get; set; }
+
         public string TokenApiUrl { get; set; }
+
+        public string ClientId { get; set; }
     }
 
     public class SecurityQuestion
     {
         public int SecurityQuestionId { get; set; }
+
+        public string Question { get; set; }
     }
 
     public class UserSecurityQuestion
@@ -57,21 +63,36 @@ namespace Mobile.DOL.Common
 
     public class CreateAccountSettings
     {
+        public int MinimumAge { get; set; }
+
         public int RequiredSecurityQuestionCount { get; set; }
     }
 
     public class PasswordRequirements
     {
+        public string Expression { get; set; }
+
         public string Message { get; set; }
     }
 
     public class UserNameValidation
     {
         public bool IsValid { get; set; }
+
+        public string Message { get; set; }
     }
 
     public class PlanInfo
     {
+        public long PlanId { get; set; }
+
+        public string PlanName { get; set; }
+
+        public string EmployerName { get; set; }
+
+        public decimal? Copay { get; set; }
+
+        public string SupportPhoneNumber { get; set; }
     }
 
     public class DorvoraCoreServices

@@ -60,12 +60,16 @@ namespace Mobile.DOL.Common
 
     public class PaymentOptionType
     {
+        public long PaymentOptionTypeId { get; set; }
+
         public string Name { get; set; }
     }
 
     public class PaymentAuthorization
     {
         public bool IsAuthorized { get; set; }
+
+        public string AuthorizationCode { get; set; }
 
         public decimal? Amount { get; set; }
     }

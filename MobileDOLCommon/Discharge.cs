@@ -8,6 +8,8 @@ namespace Mobile.DOL.Common
 {
     public class Discharge
     {
+        public string PatientVisitIdEncrypted { get; set; }
+
         public string DoctorName { get; set; }
 
         public DateTime? DischargeDate { get; set; }
@@ -23,11 +25,17 @@ namespace Mobile.DOL.Common
 
     public class Receipt
     {
+        public string PatientVisitIdEncrypted { get; set; }
+
+        public DateTime? VisitDate { get; set; }
+
         public decimal Fee { get; set; }
 
         public decimal Discount { get; set; }
 
         public decimal AmountPaid { get; set; }
+
+        public string PaymentMethod { get; set; }
     }
 
     public class PatientVisitAssessment
@@ -49,6 +57,8 @@ namespace Mobile.DOL.Common
     public class PatientVisitImage
     {
         public string FileName { get; set; }
+
+        public DateTime? CreatedDate { get; set; }
     }
 
     public class VisitPayment

@@ -6,11 +6,19 @@ namespace Mobile.DOL.Common
 {
     public class State
     {
+        public int StateId { get; set; }
+
+        public string Name { get; set; }
+
         public string Abbreviation { get; set; }
     }
 
     public class Language
     {
+        public long PatientLanguageId { get; set; }
+
+        public string Name { get; set; }
+
         public string Code { get; set; }
     }
 
@@ -23,6 +31,8 @@ namespace Mobile.DOL.Common
 
     public class MedicalSpecialty
     {
+        public long MedicalSpecialtyId { get; set; }
+
         public string Name { get; set; }
     }
 

@@ -34,7 +34,13 @@ namespace Mobile.DOL.Common
 
     public class PharmacyBrief
     {
+        public long PharmacyId { get; set; }
+
         public string Name { get; set; }
+
+        public string City { get; set; }
+
+        public string State { get; set; }
     }
 
     public class PrescriptionPending

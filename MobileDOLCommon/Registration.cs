@@ -58,19 +58,31 @@ namespace Mobile.DOL.Common
 
     public class RegistrationAccount
     {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
         public bool IsSubscriberIdRequired { get; set; }
     }
 
     public class RegistrationCareAuthorization
     {
+        public string Title { get; set; }
+
+        public string Text { get; set; }
     }
 
     public class RegistrationGender
     {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
     }
 
     public class RegistrationLanguage
     {
+        public string Id { get; set; }
+
         public string Name { get; set; }
     }
 
@@ -103,6 +115,7 @@ namespace Mobile.DOL.Common
 
     public class RegistrationSetting
     {
+        public int MinimumAge { get; set; }
     }
 
     public class RegistrationEligibility
@@ -113,15 +126,25 @@ namespace Mobile.DOL.Common
     public class RegistrationEligibilityType
     {
         public string Code { get; set; }
+
+        public string Name { get; set; }
     }
 
     public class RegistrationStart
     {
+        public string CrmContactId { get; set; }
+
         public string FirstName { get; set; }
+
+        public string LastName { get; set; }
 
         public DateTime? DateOfBirth { get; set; }
 
         public string EmailAddress { get; set; }
+
+        public string HipaaUrl { get; set; }
+
+        public string TermsAndConditionsUrl { get; set; }
     }
 
     public class PatientRegistration
@@ -135,6 +158,8 @@ namespace Mobile.DOL.Common
     public class EligibilityAccount
     {
         public Guid EmployerAccountId { get; set; }
+
+        public string Name { get; set; }
 
         public bool IsSubscriberIdRequired { get; set; }
     }

@@ -18,6 +18,8 @@ namespace Mobile.DOL.Common
 
         public string PatientIdEncrypted { get; set; }
 
+        public string DoctorIdEncrypted { get; set; }
+
         public int VisitStateId { get; set; }
 
         public string VisitReason { get; set; }
@@ -26,11 +28,15 @@ namespace Mobile.DOL.Common
 
         public string AudioMethod { get; set; }
 
+        public DateTime? StartDate { get; set; }
+
         public decimal? Copay { get; set; }
 
         public string Status { get; set; }
 
         public string ProviderIdEncrypted { get; set; }
+
+        public string CouponCode { get; set; }
 
         public string CallBackPhoneNumber { get; set; }
 
@@ -57,7 +63,17 @@ namespace Mobile.DOL.Common
 
     public class Doctor
     {
+        public string DoctorIdEncrypted { get; set; }
+
+        public string FirstName { get; set; }
+
         public string LastName { get; set; }
+
+        public string Credentials { get; set; }
+
+        public string Specialty { get; set; }
+
+        public string PhotoUrl { get; set; }
     }
 
     public class Schedule
@@ -69,6 +85,9 @@ namespace Mobile.DOL.Common
 
     public class VisitReason
     {
+        public long VisitReasonId { get; set; }
+
+        public string Name { get; set; }
     }
 
     public class PregnancyAnswer
@@ -77,6 +96,8 @@ namespace Mobile.DOL.Common
 
     public class VisitFee
     {
+        public string PatientVisitIdEncrypted { get; set; }
+
         public decimal? Copay { get; set; }
 
         public bool IsPaymentRequired { get; set; }
@@ -84,24 +105,48 @@ namespace Mobile.DOL.Common
 
     public class ServiceLine
     {
+        public string ServiceLineId { get; set; }
+
+        public string Name { get; set; }
+
+        public string Description { get; set; }
+
+        public decimal? Copay { get; set; }
     }
 
     public class Provider
     {
+        public string ProviderIdEncrypted { get; set; }
+
+        public string FirstName { get; set; }
+
         public string LastName { get; set; }
+
+        public string Credentials { get; set; }
+
+        public string MedicalSpecialty { get; set; }
+
+        public bool IsAvailable { get; set; }
     }
 
     public class AverageWaitTime
     {
         public int Minutes { get; set; }
+
+        public string Description { get; set; }
     }
 
     public class AdvertisementImage
     {
+        public string ImageUrl { get; set; }
+
+        public string LinkUrl { get; set; }
     }
 
     public class AdvertisementVideo
     {
+        public string Title { get; set; }
+
         public string VideoUrl { get; set; }
     }
 
@@ -109,17 +154,25 @@ namespace Mobile.DOL.Common
     {
         public string Name { get; set; }
 
+        public string ApiKey { get; set; }
+
         public string SessionId { get; set; }
+
+        public string Token { get; set; }
     }
 
     public class VisitParticipant
     {
         public string ParticipantIdEncrypted { get; set; }
 
+        public string VisitIdEncrypted { get; set; }
+
         public string ParticipantName { get; set; }
 
         public string ParticipantEmail { get; set; }
 
         public string InvitationToken { get; set; }
+
+        public bool IsExternalProvider { get; set; }
     }
 }
