@@ -69,7 +69,7 @@ namespace Mobile.Tests
             Assert.False((await _pharmacies.AssociatePatientToPharmacy(Jane, new Pharmacy { PharmacyId = 999 })).Successful);
             Assert.False((await _pharmacies.GetPatientPharmacies("P-not-mine")).Successful);
 
-            var deleted = await _pharmacies.DeletePatientPharmacy(Jane, 1003);
+            var deleted = await _pharmacies.DeletePatientPharmacy(Jane, added.Pharmacies[1].PharmacyId);
             Assert.Equal(new long[] { 1001 }, deleted.Pharmacies.Select(p => p.PharmacyId));
             Assert.Equal("pharmacy_not_found", (await _pharmacies.DeletePatientPharmacy(Jane, 1003)).Messages.Single().Code);
         }
@@ -105,8 +105,9 @@ namespace Mobile.Tests
             Assert.Equal("billing_card_expired", (await _billing.AddPaymentOption(Card(DateTime.Now.Year - 1))).Messages.Single().Code);
 
             card.ExpirationDateYear = DateTime.Now.Year + 3;
-            var updated = await _billing.UpdatePaymentOption(card);
-            Assert.Equal(card.ExpirationDateYear, updated.PaymentOptions.Single(o => o.UserPaymentOptionId == card.UserPaymentOptionId).ExpirationDateYear);
+            card.PaymentOptionTypeId = added.PaymentOptionsTypes.Single(t => t.Name == "MasterCard").PaymentOptionTypeId;
+            var updated = (await _billing.UpdatePaymentOption(card)).PaymentOptions.Single(o => o.UserPaymentOptionId == card.UserPaymentOptionId);
+            Assert.Equal((card.ExpirationDateYear, card.PaymentOptionTypeId), (updated.ExpirationDateYear, updated.PaymentOptionTypeId));
             card.IsActive = false;
             Assert.True((await _billing.UpdatePaymentOption(card)).Successful);
             Assert.DoesNotContain((await _billing.GetPaymentOptions()).PaymentOptions, o => o.UserPaymentOptionId == card.UserPaymentOptionId);

@@ -73,7 +73,7 @@ namespace Mobile.Tests
                 Assert.Equal("Member ID from your benefits card", accounts.SubscriberIdPrompt);
                 var acme = accounts.EligibilityAccount.Single(a => a.IsSubscriberIdRequired);
 
-                var demographics = new CreateRegistrationDemographics { FirstName = "Ava", LastName = "Lee", DateOfBirth = new DateTime(2019, 5, 1), LanguageId = "2" };
+                var demographics = new CreateRegistrationDemographics { FirstName = "Ava", LastName = "Lee", DateOfBirth = new DateTime(2019, 5, 1), LanguageId = options.Languages.Single(l => l.Name == "Spanish").Id };
                 registration.UpdateDemographicData(demographics, registration.GetSelectedRelationshipId(0));
                 Assert.Equal(PatientRegistration.EligibilityScreenOption.SHOW, registration.ShowEligibilityScreen());
                 registration.UpdateEligibilityData(new CreateRegistrationEligibility { AccountId = acme.EmployerAccountId.ToString() }, true);

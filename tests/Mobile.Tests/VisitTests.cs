@@ -54,11 +54,11 @@ namespace Mobile.Tests
             Assert.True(initiated.Successful);
             Assert.Equal(new[] { "Jane", "Tom" }, initiated.Patients.Select(p => p.FirstName));
             Assert.Equal(3, initiated.VisitReasons.Count);
-            Assert.Contains(initiated.States, s => s.Abbreviation == "IA");
+            var iowa = initiated.States.Single(s => s.Abbreviation == "IA");
             Assert.StartsWith("I consent", initiated.ConsentString);
             Refused(await _visits.Initiate("Vnope"), "visit_not_found");
 
-            var started = await StartVisit(Tom, 3);
+            var started = await StartVisit(Tom, iowa.StateId);
             Assert.True(started.Successful);
             Assert.Equal("Okafor", started.Doctor.LastName);
             Assert.False(string.IsNullOrEmpty(started.VideoProvider.SessionId));
@@ -68,7 +68,7 @@ namespace Mobile.Tests
             Refused(await StartVisit("P000"), "visit_patient_unknown");
             Refused(await StartVisit(reason: " "), "visit_reason_required");
 
-            Assert.Equal("Reyes", (await _visits.GetDoctorOnCall(2)).DoctorOnCall.LastName);
+            Assert.Equal("Reyes", (await _visits.GetDoctorOnCall(initiated.States.Single(s => s.Name == "Wisconsin").StateId)).DoctorOnCall.LastName);
             Refused(await _visits.GetDoctorOnCall(9), "visit_doctor_unavailable");
         }
 
@@ -85,7 +85,7 @@ namespace Mobile.Tests
                 await _visits.UpdateReason(visitId, "Sinus pain"),
                 await _visits.UpdateState(visitId, 2),
                 await _visits.UpdateCommunicationMethod(visitId, "Phone"),
-                await _visits.UpdateProvider(visitId, "D8b03f6a1c572"),
+                await _visits.UpdateProvider(visitId, (await _visits.GetDoctorOnCall(3)).DoctorOnCall.DoctorIdEncrypted),
                 await _visits.UpdateLastDoctorVisitDate(visitId, lastVisit),
                 await _visits.UpdatePhoneNumber(visitId, "555-0199"),
                 await _visits.VideoStarted(visitId),
@@ -142,17 +142,18 @@ namespace Mobile.Tests
             Assert.True(created.Successful);
             var visitId = created.VisitId;
             Assert.Equal(2, (await _visits.GetServiceLines(visitId)).ServiceLines.Count);
+            var urgent = created.ServiceLines.Single(l => l.Name == "Urgent care").ServiceLineId;
 
             var billing = new BillingService(ServerFixture.UserName, ServerFixture.Password);
             var card = new ConfirmVisitRequestRequest { CardNumber = "4111111111111111", CVV2 = "123", ExpirationMonth = 4, ExpirationYear = 2030, Copay = 49 };
             Refused(await billing.ConfirmVisitRequest(visitId, card), "visitrequest_serviceline_required");
             Refused(await _visits.UpdateServiceLineWithRTE(visitId, "SL-BH"), "visitrequest_serviceline_unknown");
-            Assert.Equal(49m, (await _visits.UpdateServiceLineWithRTE(visitId, "SL-URG")).Copay);
+            Assert.Equal(49m, (await _visits.UpdateServiceLineWithRTE(visitId, urgent)).Copay);
 
             var updated = await _visits.UpdateVisitRequest(visitId, new UpdateVisitRequest { Reason = "Cough", PhoneNumber = "555-0123", PatientId = Tom });
             Assert.Equal("Cough", updated.GetUpdateVisitRequestResponse.Reason);
             var read = (await _visits.GetVisitRequest(visitId)).GetUpdateVisitRequestResponse;
-            Assert.Equal(("Cough", "555-0123", Tom, "SL-URG", 1), (read.Reason, read.PhoneNumber, read.PatientId, read.ServiceLineId, read.StateId));
+            Assert.Equal(("Cough", "555-0123", Tom, urgent, 1), (read.Reason, read.PhoneNumber, read.PatientId, read.ServiceLineId, read.StateId));
             Refused(await _visits.UpdateVisitRequest(visitId, new UpdateVisitRequest { PatientId = "P000" }), "visit_patient_unknown");
 
             Refused(await billing.ConfirmVisitRequest(visitId, new ConfirmVisitRequestRequest()), "billing_payment_required");
@@ -170,8 +171,9 @@ namespace Mobile.Tests
             Assert.Equal("Confirmed", (await Listed(visitId)).Status);
             Assert.Equal("Reyes", (await _visits.EnterWaitingRoom(visitId, "Android", "fcm-1", "2.1", true, true, true, null)).Doctor.LastName);
 
-            var free = (await _visits.VisitRequests(Jane, 2, "OnDemand")).VisitId;
-            Assert.Equal(0m, (await _visits.UpdateServiceLineWithRTE(free, "SL-FLW")).Copay);
+            var freeRequest = await _visits.VisitRequests(Jane, 2, "OnDemand");
+            var free = freeRequest.VisitId;
+            Assert.Equal(0m, (await _visits.UpdateServiceLineWithRTE(free, freeRequest.ServiceLines.Single(l => l.Copay == 0).ServiceLineId)).Copay);
             Assert.True((await billing.ConfirmVisitRequest(free, new ConfirmVisitRequestRequest())).Successful);
 
             // Scheduled through the request: its link token is issued, and its doctor is the on-call one of its new state.
