@@ -167,9 +167,8 @@ namespace Mobile.Tests
         {
             var providers = new ProviderService(ServerFixture.UserName, ServerFixture.Password);
             Assert.Equal(new[] { "Family Medicine", "Pediatrics", "Behavioral Health" }, (await providers.GetMedicalSpecialties()).MedicalSpecialties.Select(s => s.Name));
-            Assert.Equal(new[] { "Patel", "Haddad" }, (await providers.GetOnDemandProviders("ca", "1")).Providers.Select(p => p.LastName));
-            Assert.Equal("Patel", (await providers.GetOnDemandProviders("NV", "1")).Providers.Single().LastName);
-            Assert.Empty((await providers.GetOnDemandProviders("TX", "1")).Providers);
+            Assert.Equal("Berg", (await providers.GetOnDemandProviders("mn", "SL-BH")).Providers.Single().LastName);
+            Assert.Empty((await providers.GetOnDemandProviders("TX", "SL-URG")).Providers);
         }
 
         [Fact]

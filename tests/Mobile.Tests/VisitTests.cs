@@ -143,6 +143,10 @@ namespace Mobile.Tests
             var visitId = created.VisitId;
             Assert.Equal(2, (await _visits.GetServiceLines(visitId)).ServiceLines.Count);
             var urgent = created.ServiceLines.Single(l => l.Name == "Urgent care").ServiceLineId;
+            var states = (await _visits.Initiate(null)).States;
+            var providers = new ProviderService(ServerFixture.UserName, ServerFixture.Password);
+            Assert.Equal(new[] { "Patel", "Haddad" }, (await providers.GetOnDemandProviders(states.Single(s => s.StateId == 1).Abbreviation, urgent)).Providers.Select(p => p.LastName));
+            Assert.Equal("Patel", (await providers.GetOnDemandProviders(states.Single(s => s.StateId == 2).Abbreviation, urgent)).Providers.Single().LastName);
 
             var billing = new BillingService(ServerFixture.UserName, ServerFixture.Password);
             var card = new ConfirmVisitRequestRequest { CardNumber = "4111111111111111", CVV2 = "123", ExpirationMonth = 4, ExpirationYear = 2030, Copay = 49 };
