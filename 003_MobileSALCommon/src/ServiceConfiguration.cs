@@ -47,7 +47,7 @@ namespace Mobile.SAL.Common
         private const string LPDEV4 = "https://lpdev4.clinicservice.example/";
         private const string LPDEV5 = "https://lpdev5.clinicservice.example/";
         private const string ProdEnv = "https://www.clinicservice.example/";
-        private const string GetGeoLocationByAddressPath = @"http://maps.googleapis.com/maps/api/geocode/json?address={0}&sensor=true";
+        private const string GetGeoLocationByAddressPath = @"https://maps.googleapis.com/maps/api/geocode/json?address={0}&sensor=true";
 
         // Namespace paths
         private const string UserAccountPath = @"v1/Account/GetUserAccount";
@@ -357,7 +357,7 @@ namespace Mobile.SAL.Common
 
         public static string GetAvailableDischargeDocument(string visitIdEncrypted, string keyword)
         {
-            return $"{GetEnvironmentUrl()}{String.Format(GetAvailableDischargeDocumentsPath, WebUtility.UrlEncode(visitIdEncrypted), Uri.EscapeUriString(keyword))}";
+            return $"{GetEnvironmentUrl()}{String.Format(GetAvailableDischargeDocumentsPath, WebUtility.UrlEncode(visitIdEncrypted), Uri.EscapeDataString(keyword))}";
         }
 
         public static string SettingsPatient => $"{GetEnvironmentUrl()}{SettingsPatientPath}";
@@ -422,7 +422,7 @@ namespace Mobile.SAL.Common
 
         public static string GetDoctorVisitsWithSearch(string searchString = "", long page = 1)
         {
-            return $"{GetEnvironmentUrl()}{String.Format(GetDoctorVisitsSearchPath, searchString, page)}";
+            return $"{GetEnvironmentUrl()}{String.Format(GetDoctorVisitsSearchPath, WebUtility.UrlEncode(searchString), page)}";
         }
 
         public static string GetPastVisitsForPatient(string patientIdEncrypted, long excludeVisitId)
@@ -608,17 +608,17 @@ namespace Mobile.SAL.Common
 
         public static string LookupMedicationSearch(string searchString)
         {
-            return $"{GetEnvironmentUrl()}{String.Format(LookupMedicationSearchPath, searchString)}";
+            return $"{GetEnvironmentUrl()}{String.Format(LookupMedicationSearchPath, WebUtility.UrlEncode(searchString))}";
         }
 
         public static string PrimaryCarePhysicianSearch(string searchString)
         {
-            return $"{GetEnvironmentUrl()}{String.Format(PrimaryCarePhysicianSearchPath, searchString)}";
+            return $"{GetEnvironmentUrl()}{String.Format(PrimaryCarePhysicianSearchPath, WebUtility.UrlEncode(searchString))}";
         }
 
         public static string MedicationSearchExternal(string searchString, string patientVisitIdEncrypted)
         {
-            return $"{GetEnvironmentUrl()}{String.Format(MedicationSearchExternalPath, searchString, patientVisitIdEncrypted)}";
+            return $"{GetEnvironmentUrl()}{String.Format(MedicationSearchExternalPath, WebUtility.UrlEncode(searchString), WebUtility.UrlEncode(patientVisitIdEncrypted))}";
         }
 
         public static string MedicationForm(string ndcId, string brandCode, string patientVisitIdEncrypted)
@@ -649,10 +649,9 @@ namespace Mobile.SAL.Common
         public static string GetGeoLocationByaddress(string address, string city, string state, string zip)
         {
             string val = $"{address}, {city}, {state}, {zip}";
-            // since we are doing string insertion below and this a # gets interpeted
-            // as part of the query string, we need to remove it from the address.
+            // # signs are dropped from the address; the rest is encoded into the query string.
             val = val.Replace("#", "");
-            return string.Format(GetGeoLocationByAddressPath, val);
+            return string.Format(GetGeoLocationByAddressPath, WebUtility.UrlEncode(val));
         }
 
         public static string RegistrationCheckEligibility => $"{GetEnvironmentUrl()}{RegistrationCheckEligibilityPath}";

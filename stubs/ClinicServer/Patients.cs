@@ -7,6 +7,7 @@
  * Per-patient data is kept under "profiles"/"patients" and "insurance"/"patients" by PatientIdEncrypted.
  */
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -300,7 +301,7 @@ namespace ClinicServer
                             ["FirstName"] = dependent["FirstName"],
                             ["LastName"] = dependent["LastName"],
                             ["Gender"] = dependent["Gender"],
-                            ["DateOfBirth"] = DateTime.TryParse((string)dependent["DateOfBirth"], out var born) ? born : person["DateOfBirth"],
+                            ["DateOfBirth"] = DateTime.TryParse((string)dependent["DateOfBirth"], CultureInfo.InvariantCulture, DateTimeStyles.None, out var born) ? born : person["DateOfBirth"],
                             ["RelationshipId"] = dependent["RelationshipTypeId"],
                             ["PatientLanguageId"] = dependent["PatientLanguageId"],
                             ["IsHearingImpaired"] = dependent["IsHearingImpaired"],

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -158,7 +159,20 @@ namespace Mobile.Tests
             var lily = (await _details.GetUnRegisteredDependents()).Patients.Single();
             Assert.Equal("dependent_care_authorization_required", await Code(_details.AddUnRegisteredDependents(new List<Patient> { lily })));
             lily.CareAuthorizationAccepted = true;
-            var registered = (await _details.AddUnRegisteredDependents(new List<Patient> { lily })).Patients.Single(p => p.ContactId == lily.ContactId);
+            // A corrected birth date, sent from a phone set to day-first dates.
+            lily.DateOfBirth = new DateTime(2019, 2, 3);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            GetDependentInfoResponse added;
+            try
+            {
+                added = await _details.AddUnRegisteredDependents(new List<Patient> { lily });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            var registered = added.Patients.Single(p => p.ContactId == lily.ContactId);
             Assert.Equal(lily.DateOfBirth, registered.DateOfBirth);
             Assert.Empty((await _details.GetUnRegisteredDependents()).Patients);
 

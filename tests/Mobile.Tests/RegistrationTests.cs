@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Mobile.BLL.Common.BusinessObjects;
@@ -95,9 +94,16 @@ namespace Mobile.Tests
                 var contact = (await new PatientDetailService("klee", NewPassword).ContactInfo(ava.PatientIdEncrypted)).PatientContact;
                 Assert.Equal(("93940", "5550104477", "ava.lee@example.com"), (contact.ZipCode, contact.MobilePhone, contact.EmailAddress));
                 Assert.False((await new LookupService("klee", "wrong").GetRegistrationOptions()).Successful);
+
+                // A path the backend doesn't have answers an empty body: a parse failure, not a crash.
+                ServiceConfiguration.UpdateTestServerUrl(_server.Server.Address + "none/");
+                var lookup = new LookupService("klee", NewPassword);
+                Assert.Equal("error_parse_service_response", (await lookup.GetRegistrationOptions()).Messages.Single().Code);
+                Assert.Equal("error_parse_service_response", (await lookup.AddPatient(registration._regData)).Messages.Single().Code);
             }
             finally
             {
+                ServiceConfiguration.UpdateTestServerUrl(_server.Server.Address);
                 (User.Instance.UserName, User.Instance.Password) = (userName, password);
             }
         }
@@ -187,17 +193,13 @@ namespace Mobile.Tests
             listener.Start();
             var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var proxy = HttpClient.DefaultProxy;
             try
             {
-                // The fixture's http_proxy (for geocoding) is the stand-in itself: go direct, as a device would.
-                HttpClient.DefaultProxy = new WebProxy();
                 ServiceConfiguration.UpdateTestServerUrl($"http://127.0.0.1:{closedPort}/");
                 Assert.False((await login.GetServerURLStatus("Android")).Successful);
             }
             finally
             {
-                HttpClient.DefaultProxy = proxy;
                 ServiceConfiguration.UpdateTestServerUrl(_server.Server.Address);
             }
         }

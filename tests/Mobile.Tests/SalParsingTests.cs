@@ -40,9 +40,13 @@ namespace Mobile.Tests
             var account = _service.ValidateLoginResponse("{\"UserInfo\":{\"UserIdEncrypted\":\"U42\"},\"Patients\":[]}", "jsmith");
             Assert.True(account.Successful);
             Assert.Equal("U42", account.UserInfo.UserIdEncrypted);
+            Assert.False(_service.ValidateLoginResponse("{\"UserInfo\":{},\"Patients\":[]}", "jsmith").Successful);
+            Assert.False(_service.ValidateLoginResponse("{\"Patients\":[]}", "jsmith").Successful);
 
             var doctor = _service.ValidateDoctorLoginResponse("{\"ErrorMessages\":[{\"Code\":\"login_failed\",\"AssociatedValueList\":[],\"IsError\":true}]}", "drwho");
             Assert.False(doctor.Successful);
+            var schedule = _service.ValidateDoctorLoginResponse("{\"CurrentSchedule\":{\"StartTime\":\"2026-12-18T09:00:00\",\"EndTime\":\"2026-12-18T17:00:00\"}}", "drwho").CurrentSchedule;
+            Assert.Equal((DateTimeKind.Utc, DateTimeKind.Utc), (schedule.StartTime.Kind, schedule.EndTime.Kind));
         }
 
         [Fact]

@@ -109,7 +109,7 @@ namespace Mobile.SAL.Common.REST
 
                 ParseErrorMessages(userAccountResponse, jObject);
 
-                userAccountResponse.Successful = (userAccountResponse.Messages.Count < 1);
+                userAccountResponse.Successful &= (userAccountResponse.Messages.Count < 1);
 
                 return userAccountResponse;
             }
@@ -137,6 +137,11 @@ namespace Mobile.SAL.Common.REST
                 Logger.Instance.Debug("Login response: {0}", response);
 
                 JObject jObject = JObject.Parse(response);
+                if (jObject != null)
+                {
+                    doctorAccountResponse = jObject.ToObject<DoctorAccountResponse>();
+                }
+
                 var token = jObject["Doctor"];
                 if (!IsJTokenNull(token))
                 {
@@ -151,10 +156,6 @@ namespace Mobile.SAL.Common.REST
                     doctorAccountResponse.CurrentSchedule.EndTime = DateTime.SpecifyKind(doctorAccountResponse.CurrentSchedule.EndTime, DateTimeKind.Utc);
                 }
 
-                if (jObject != null)
-                {
-                    doctorAccountResponse = jObject.ToObject<DoctorAccountResponse>();
-                }
                 ParseErrorMessages(doctorAccountResponse, jObject);
 
                 doctorAccountResponse.Successful = (doctorAccountResponse.Messages.Count < 1);
@@ -190,7 +191,7 @@ namespace Mobile.SAL.Common.REST
                 foreach (var error in errorMessages)
                 {
                     var code = GetStringFromJToken(error["Code"]);
-                    var associatedValueList = GetArrayFromJToken(error["AssociatedValueList"]).ToObject<List<string>>();
+                    var associatedValueList = GetArrayFromJToken(error["AssociatedValueList"])?.ToObject<List<string>>();
                     var isError = GetBoolFromJToken(error["IsError"]);
                     List<string> msgs = null;
                     var msgsArray = GetArrayFromJToken(error["Messages"]);

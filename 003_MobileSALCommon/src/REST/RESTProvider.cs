@@ -66,7 +66,7 @@ namespace Mobile.SAL.Common.REST
         {
             try
             {
-                var client = new RestClient(url);
+                using var client = new RestClient(url);
                 var request = new RestRequest { Method = method };
                 if (!string.IsNullOrEmpty(body))
                 {
@@ -116,7 +116,7 @@ namespace Mobile.SAL.Common.REST
         {
             try
             {
-                var client = new RestClient(url);
+                using var client = new RestClient(url);
                 var request = new RestRequest { Method = method };
                 if (!string.IsNullOrEmpty(body))
                 {

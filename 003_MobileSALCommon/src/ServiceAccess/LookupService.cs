@@ -102,7 +102,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 
 			try
 			{
-				serviceResponse = JsonConvert.DeserializeObject<RegistrationOptionsResponse>(response);
+				serviceResponse = JsonConvert.DeserializeObject<RegistrationOptionsResponse>(response) ?? serviceResponse;
 				ParseErrorMessages(serviceResponse, JObject.Parse(response));
 				serviceResponse.Successful = serviceResponse.Messages.Count < 1;
 			}
@@ -122,7 +122,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 
 			try
 			{
-				serviceResponse = JsonConvert.DeserializeObject<AddPatientResponse>(response);
+				serviceResponse = JsonConvert.DeserializeObject<AddPatientResponse>(response) ?? serviceResponse;
 				ParseErrorMessages(serviceResponse, JObject.Parse(response));
 				serviceResponse.Successful = serviceResponse.Messages.Count < 1;
 			}

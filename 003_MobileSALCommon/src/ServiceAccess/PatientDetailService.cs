@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Threading.Tasks;
 using Mobile.DOL.Common;
@@ -521,7 +522,7 @@ namespace Mobile.SAL.Common.ServiceAccess
                         CrmContactId = patient.ContactId,
                         FirstName = patient.FirstName,
                         LastName = patient.LastName,
-                        DateOfBirth = patient.DateOfBirth.ToShortDateString(),
+                        DateOfBirth = patient.DateOfBirth.ToString("d", CultureInfo.InvariantCulture),
                         Gender = patient.Gender,
                         RelationshipTypeId = patient.RelationshipId,
                         PatientLanguageId = patient.PatientLanguageId,

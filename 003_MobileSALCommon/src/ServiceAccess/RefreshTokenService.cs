@@ -80,7 +80,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 		/// </summary>
 		private async Task RefreshTokenAsync()
 		{
-			var restClient = new RestClient(ServiceConfiguration.GetRefreshTokenRequest);
+			using var restClient = new RestClient(ServiceConfiguration.GetRefreshTokenRequest);
 			var request = new RestRequest { Method = RestSharp.Method.Post };
 
 			try
