@@ -119,6 +119,10 @@ namespace Mobile.BLL.Common.BusinessObjects
                     {
                         LoginWithToken(context, dorvoraCoreServicesResponse.DorvoraCoreServices.EncryptedRSAString, OnCompletion);
                     }
+                    else
+                    {
+                        OnCompletion?.Invoke(false, -1, "Core services not available.");
+                    }
                 });
             }
             catch (Exception ex)

@@ -284,7 +284,7 @@ namespace Mobile.BLL.Common.BusinessObjects
 
         public string ValidateEmail(string email)
         {
-            if (!string.IsNullOrEmpty(email) && !System.Text.RegularExpressions.Regex.IsMatch(email, @"^[a-zA-Z0-9._%+-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]{2,4}$"))
+            if (!string.IsNullOrEmpty(email) && !System.Text.RegularExpressions.Regex.IsMatch(email, @"^[a-zA-Z0-9._%+-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]{2,}$"))
                 return Mobile.Util.Common.Localization.Localize.ErrorTitleEmailInvalid.t(
                     global::Android.App.Application.Context.ApplicationContext);
 
