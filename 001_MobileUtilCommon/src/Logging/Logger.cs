@@ -8,9 +8,6 @@
  * type initializes and cannot be reassigned.
  */
 using System;
-using Mobile.Util.Common;
-using System.Security.Cryptography.X509Certificates;
-using System.Runtime.CompilerServices;
  
 namespace Mobile.Util.Common.Logging
 {
