@@ -47,7 +47,7 @@ namespace Mobile.BLL.Common.BusinessObjects
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2214")]
         [global::Android.Runtime.Register(".ctor", "(Ljava/lang/String;)V", "")]
         public unsafe TDTask(string name)
-            : base(global::System.IntPtr.Zero, (global::Android.Runtime.JniHandleOwnership)0)
+            : base(global::System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer)
         {
             if ((base.Handle) != global::System.IntPtr.Zero)
                 return;
