@@ -273,7 +273,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 
 			var request = new PrescriptionSubmissionRequest
 			{
-				PatientVisitPharmacyId = ncpdpID,
+				NcpdpId = ncpdpID,
 				PatientErxId = patientErxId,
 				ProviderErxId = providerErxId,
 				ProviderErxToken = providerErxToken,

@@ -5,7 +5,7 @@ namespace Mobile.SAL.Common.DataTransferObjects.Request
     public class PrescriptionSubmissionRequest
     {
         [Newtonsoft.Json.JsonProperty("ncpdpId")]
-        public string PatientVisitPharmacyId { get; set; }
+        public string NcpdpId { get; set; }
 
         [Newtonsoft.Json.JsonProperty("patientErxId")]
         public string PatientErxId { get; set; }
