@@ -106,7 +106,7 @@ namespace Mobile.SAL.Common.ServiceAccess
 
 		private PatientSecurityQuestionsResponse ValidatePatientSecurityQuestionsResponse(string response)
 		{
-			PatientSecurityQuestionsResponse forgotUserIdResponse = new PatientSecurityQuestionsResponse();
+			PatientSecurityQuestionsResponse securityQuestionsResponse = new PatientSecurityQuestionsResponse();
 			try
 			{
 				Logger.Instance.Debug("Patient security questions response: {0}", response);
@@ -115,15 +115,15 @@ namespace Mobile.SAL.Common.ServiceAccess
 
 				if (questionResult != null)
 				{
-					forgotUserIdResponse.SecurityQuestions = questionResult.ToObject<List<SecurityQuestion>>();
-					forgotUserIdResponse.Successful = true;
+					securityQuestionsResponse.SecurityQuestions = questionResult.ToObject<List<SecurityQuestion>>();
+					securityQuestionsResponse.Successful = true;
 				}
 				else
 				{
-					forgotUserIdResponse.Successful = false;
+					securityQuestionsResponse.Successful = false;
 				}
 
-				return forgotUserIdResponse;
+				return securityQuestionsResponse;
 			}
 			catch (Exception exc)
 			{
