@@ -1272,10 +1272,10 @@ namespace Mobile.SAL.Common.ServiceAccess
                 var result = JObject.Parse(response);
                 if (result != null)
                 {
-                    var logResult = result["ViewModel"];
-                    if (logResult != null)
+                    var viewModel = result["ViewModel"];
+                    if (viewModel != null)
                     {
-                        output = logResult.ToObject<VerifyScheduledVisitConnectionStatusResponse>();
+                        output = viewModel.ToObject<VerifyScheduledVisitConnectionStatusResponse>();
                     }
                 }
                 ParseErrorMessages(output, result);

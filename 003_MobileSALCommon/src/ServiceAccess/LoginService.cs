@@ -256,16 +256,16 @@ namespace Mobile.SAL.Common.ServiceAccess
             string url = ServiceConfiguration.RegisterNewUserInfoRequest(inviteToken);
             string response = await provider.PostAsync(url);
             Logger.Instance.Debug("Register new user info response: {0}", response);
-            RegisterNewUserResponse resetPasswordInfo = new RegisterNewUserResponse();
+            RegisterNewUserResponse registerNewUserInfo = new RegisterNewUserResponse();
             JObject o = JObject.Parse(response);
             if (o != null)
             {
-                resetPasswordInfo = o.ToObject<RegisterNewUserResponse>();
+                registerNewUserInfo = o.ToObject<RegisterNewUserResponse>();
             }
 
-            this.ParseErrorMessages(resetPasswordInfo, o);
-            resetPasswordInfo.Successful = resetPasswordInfo.Messages.Count < 1;
-            return resetPasswordInfo;
+            this.ParseErrorMessages(registerNewUserInfo, o);
+            registerNewUserInfo.Successful = registerNewUserInfo.Messages.Count < 1;
+            return registerNewUserInfo;
         }
 
         /// <summary>
